@@ -1,0 +1,57 @@
+using System.IO;
+using System.IO.Pipes;
+
+namespace MiniPomo
+{
+        // ReSharper disable UnusedParameter.Local
+        // ReSharper disable UnusedField.Local
+        // ReSharper disable RedundantCatchClause
+    /// <summary>
+    /// new littttle expriment
+    /// would be cool to see what minipomobg does! 
+    /// </summary>
+#pragma warning disable 169
+    internal class PipeCom
+    {
+        /// <summary>
+        /// The single byte value the helper on the pipe treats as a clean shutdown request.
+        /// </summary>
+        const int CLEAN_SHUTDOWN = 65;
+
+        static NamedPipeClientStream _client;
+
+        public PipeCom()
+        {
+        }
+
+
+
+
+        /// <summary>
+        /// Sends the shutdown byte only while SpewManager is not locked; when locked it just logs.
+        /// </summary>
+        public static void PipeShutDown()
+        {
+            try
+            {
+                if (!SpewManager.IsLocked)
+                {
+                    _client = new NamedPipeClientStream("s3rpipe");
+
+                    // Connect without a timeout blocks until the server side of "s3rpipe" is
+                    // listening.
+                    _client.Connect();
+                    _client.WriteByte(CLEAN_SHUTDOWN);
+                    _client.Close();
+                    return;
+                }
+                Evilog.L("We gonna crash! the system is logged and the guy want to shutdown!");
+            }
+            catch (IOException)
+            {
+                Evilog.L("Cant send pipe shutdown to viproces..");
+                return;
+            }
+        }
+    }
+}

@@ -1,0 +1,307 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Data.SqlServerCe;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using MiniPomo.Source.ConfigAndPreference;
+using MiniPomo.Source.DataStructure;
+using Timer = System.Timers.Timer;
+
+#endregion
+
+namespace MiniPomo.Source.WindowsXaml
+{
+    public partial class TreeViewSpewing : Window
+    {
+        private static ObservableCollection<TreeWinInfo> _windowslist;
+
+        public static ObservableCollection<TreeWinInfo> WindowsList
+        {
+            // Reads and writes of the reference go through Locker; the collection's contents are
+            // not guarded by it.
+            get
+            {
+                Monitor.Enter(Locker);
+                try
+                {
+                    return _windowslist;
+                }
+                finally
+                {
+                    Monitor.Exit(Locker);
+                }
+            }
+            set
+            {
+                Monitor.Enter(Locker);
+                try
+                {
+                    _windowslist = value;
+                }
+                finally
+                {
+                    Monitor.Exit(Locker);
+                }
+            }
+        }
+        private readonly Timer _msortTimer = new Timer();
+
+        public TreeViewSpewing(LogViewSpew logView)
+        {
+            InitializeComponent();
+            buttonlogview.Visibility = Visibility.Collapsed;
+
+            // TitleBar Move by drag
+            MouseLeftButtonDown += (obj, ev) => DragMove();
+            var contextMenu = new ContextMenu();
+            contextMenu.Opened += contextMenuOpened;
+            TreeSlacker.ContextMenu = contextMenu;
+        }
+
+        /// <summary>
+        /// The menu is rebuilt on every open so its single item always names the current selection.
+        /// </summary>
+        private void contextMenuOpened(object sender, RoutedEventArgs args)
+        {
+            // Both fields are cleared first so an early return leaves no stale target from an
+            // earlier open.
+            _rmenuexe = null;
+            _title = null;
+
+            string exe, title;
+            var slackerValue = TreeSlacker.SelectedValue as FocusedWindowInfoBase;
+            if (slackerValue != null)
+            {
+                exe = slackerValue.ProcessName;
+                title = slackerValue.Title;
+            }
+            else
+            {
+                var treespew = TreeSlacker.SelectedValue as TreeSpewData;
+                if (treespew != null)
+                {
+                    exe = treespew.RootExecName;
+                    title = null;
+                }
+                else
+                {
+                    // Nothing is selected that a rule can target, so the menu keeps its previous
+                    // items.
+                    return;
+                }
+            }
+            _rmenuexe = exe;
+            _title = title;
+            var item = new MenuItem();
+            var msg = "Create a rule policy for " + exe;
+            if (_title != null)
+                msg += " - " + _title;
+            item.Header = msg;
+            item.Click += (o, eventArgs) =>
+            {
+                if (SpewManager.IsLocked)
+                {
+                    SpewManager.NotifyUserIsLocked();
+                    return;
+                }
+                var td1 = new FilteringSetupWin(_rmenuexe, _title);
+                td1.ShowDialog();
+            };
+            var cmenu = sender as ContextMenu;
+            // Items is cleared below; this detaches the handler from the old first item first.
+            if (!cmenu.Items.IsEmpty)
+            {
+                var first = cmenu.Items[0] as MenuItem;
+                first.Click -= MenuItem_OnClick;
+            }
+            cmenu.Items.Clear();
+            cmenu.Items.Add(item);
+        }
+
+        public static readonly object Locker = new object();
+        #region items source
+
+        public ObservableCollectionEx<TreeWinInfo> LinkToItemsSource
+        {
+            set
+            {
+                
+                TreeSlacker.ItemsSource = value;
+                _msortTimer.Interval = UserStuff.TreeViewRefreshInterval;
+                // Each set adds another Elapsed handler, so setting this property twice sorts
+                // twice per tick.
+                _msortTimer.Elapsed += SortMyTreeView;
+                _msortTimer.Enabled = true;
+                _msortTimer.Start();
+            }
+        }
+
+        private void SortMyTreeView(object sender, EventArgs elapsedEventArgs)
+        {
+            // System.Timers.Timer fires on a worker thread; the sort must run on the UI
+            // dispatcher.
+            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() =>
+            {
+                // Sorting is skipped while the tree has focus so the selection and scroll position
+                // don't jump under the user.
+                if (!TreeSlacker.IsFocused)
+                {
+                    TreeSlacker.Items.SortDescriptions.Clear();
+                    TreeSlacker.Items.SortDescriptions.Add(new SortDescription("TotalFocusTime", ListSortDirection.Descending));
+                }
+            }));
+            
+        }
+
+
+        public void UpdateItemSource(ObservableCollection<TreeWinInfo> winList)
+        {
+            // The first list is shown directly; later lists are merged into it so the bound
+            // collection keeps the same identity.
+            if (TreeSlacker.ItemsSource == null)
+            {
+                _currList = winList;
+                TreeSlacker.ItemsSource = winList;
+            }
+            else
+            {
+                MergeData(_currList, winList);
+            }
+        }
+
+        class EntryOfTree : IEqualityComparer<EntryOfTree>
+        {
+            private readonly string Key;
+            public readonly TreeWinInfo Parent;
+            public readonly FocusedWindowInfo Child;
+
+            public EntryOfTree(TreeWinInfo p, FocusedWindowInfo w)
+            {
+                Parent = p;
+                Child = w;
+                // The key joins exe name and title, so entries from different TreeWinInfo objects
+                // with equal names compare equal.
+                Key = p.RootExecName + ":!@!:" + "KeyEntry:"+ w.Title;
+            }
+
+            public bool Equals(EntryOfTree x, EntryOfTree y)
+            {
+                if (x == null)
+                    return false;
+                if (y == null)
+                    return false;
+                return x.Key == y.Key;
+            }
+
+            /// <summary>
+            /// The hash uses this instance's Key, not obj's; it agrees with Equals only because
+            /// LINQ calls it on the same object it passes in.
+            /// </summary>
+            public int GetHashCode(EntryOfTree obj)
+            {
+                return Key.GetHashCode();
+            }
+        }
+        public void MergeData(ObservableCollection<TreeWinInfo> oldsource, ObservableCollection<TreeWinInfo> newsource)
+        {
+            var ofutureSource =
+                from parent in oldsource
+                from child in parent.WinChildEntry
+                select new EntryOfTree(parent, child);
+            var oaddSource =
+                from parent in oldsource select parent;
+            var ofSource =
+                from parent in newsource
+                from child in parent.WinChildEntry
+                select new EntryOfTree(parent, child);
+
+            // Entries are matched by exe name plus window title, so two windows of one exe with
+            // the same title count as a single entry.
+            var exceptOf = ofutureSource.Except(ofSource);
+            
+            // The Except query is lazy, so Count() and each ElementAt(i) re-run it against
+            // oldsource; children added inside this loop can change what later passes see.
+            for (int i = 0; i < exceptOf.Count(); i++)
+            {
+                EntryOfTree oentry = exceptOf.ElementAt(i);
+                var possParent = 
+                    from eparent in oaddSource
+                    where eparent.RootExecName == oentry.Parent.RootExecName
+                    select eparent;
+                // If no parent with this exe exists yet, the whole parent is added, bringing all
+                // its children with it.
+                if (possParent.Any())
+                    possParent.First().WinChildEntry.Add(oentry.Child);
+                else
+                    oldsource.Add(oentry.Parent);
+                
+            }
+
+
+            // Entries present in both lists have their old child replaced in place by the old
+            // entry's own Child object.
+            var intersectOf = ofutureSource.Intersect(ofSource);
+            for (int i = 0; i < intersectOf.Count(); i++)
+            {
+                EntryOfTree oentry = intersectOf.ElementAt(i);
+                var possParent =
+                    from eparent in oldsource
+                    where eparent.RootExecName == oentry.Parent.RootExecName
+                    select eparent;
+                // First() throws if no parent with this exe name is found in oldsource.
+                var src = possParent.First();
+                var asubentries = from eachKid in src.WinChildEntry
+                                  where eachKid.Title == oentry.Child.Title
+                                  select eachKid;
+                var oasubentry = asubentries.First();
+                // Setting by index raises a Replace change, so the tree updates that row instead
+                // of rebuilding the collection.
+                src.WinChildEntry[src.WinChildEntry.IndexOf(oasubentry)] = oentry.Child;
+            }
+        }
+        #endregion
+
+        #region On tap buttons
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+            var filering = new FilteringSetupWin();
+            filering.ShowDialog();
+        }
+
+        // CLOSING CONTEXT
+        void MinimizeButtonClick(object sender, RoutedEventArgs e)
+        {
+            WindowState = WindowState.Minimized;
+        }
+
+        void ClosingButtonClick(object sender, RoutedEventArgs e)
+        {
+            Visibility = Visibility.Hidden;
+        }
+
+        #endregion
+
+
+        private string _rmenuexe;
+        private string _title;
+        private ObservableCollection<TreeWinInfo> _currList;
+
+        private void MenuItem_OnClick(object sender, RoutedEventArgs e)
+        {
+            var widget = TreeSlacker.SelectedItem as TreeSpewData;
+            if (widget != null)
+                MessageBox.Show("rule on:" + widget.RootExecName);
+        }
+
+        private void buttonlogview_Click_1(object sender, RoutedEventArgs e)
+        {
+        }
+    }
+}
