@@ -29,14 +29,14 @@ namespace MiniPomo
         public DataActivityModel()
         {
             lock (_locker)
-                _activityList = new ObservableCollection<PomoActivity>(TodoStorage.Load(ConfigAndPreference.UserStuff.PathToUserPomoFile()));
+                _activityList = new ObservableCollection<PomoActivity>(TodoStorage.Load(Source.ConfigAndPreference.UserStuff.PathToUserPomoFile()));
         }
 
         public void SaveData()
         {
             lock (_locker)
             {
-                TodoStorage.Save(_activityList.ToList(), ConfigAndPreference.UserStuff.PathToUserPomoFile());
+                TodoStorage.Save(_activityList.ToList(), Source.ConfigAndPreference.UserStuff.PathToUserPomoFile());
             }
         }
 

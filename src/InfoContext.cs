@@ -5,7 +5,7 @@ using System.Windows.Threading;
 using System.Windows;
 using System.Windows.Media.Animation;
 using MiniPomo;
-using MiniPomo.DataStructure;
+using MiniPomo.Source.DataStructure;
 
 namespace MiniPomo
 {

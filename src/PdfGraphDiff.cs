@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using MiniPomo;
+using MiniPomo.Source.UtilsAndLog;
 // ReSharper disable InconsistentNaming
 // ReSharper disable ConvertToConstant.Local
 #pragma warning disable 169

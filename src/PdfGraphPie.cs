@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Web.UI.DataVisualization.Charting;
 using MiniPomo;
+using MiniPomo.Source.UtilsAndLog;
 
 // ReSharper disable InconsistentNaming
 // ReSharper disable ConvertToConstant.Local

@@ -1,5 +1,7 @@
 using System.IO;
 using System.IO.Pipes;
+using MiniPomo.Source.ConfigAndPreference;
+using MiniPomo.Source.UtilsAndLog;
 
 namespace MiniPomo
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Data;
+using MiniPomo.Source.DataStructure;
 
 namespace MiniPomo
 {

@@ -2,6 +2,8 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Polenter.Serialization;
+using MiniPomo.Source.DataStructure;
+using MiniPomo.Source.UtilsAndLog;
 
 namespace MiniPomo
 {

@@ -4,6 +4,14 @@ namespace MiniPomo.Annotations
 {
 #pragma warning disable 1591
 
+    /// <summary>
+    /// Marks the method that raises PropertyChanged for the property name it is given.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
+
     [Flags]
     public enum ImplicitUseKindFlags
     {

@@ -1,5 +1,4 @@
 using TimelineLibrary;
-using TimelineLibrary.Model;
 using System.Windows;
 
 namespace MiniPomo.Source.WindowsXaml

@@ -10,14 +10,10 @@ using System.Windows.Threading;
 using MiniPomo.Source.WindowsXaml;
 using Polenter.Serialization;
 using Microsoft.Win32;
-using WPFTaskbarNotifierSample.Resources;
 using System.ComponentModel;
 using MiniPomo.Source.ConfigAndPreference;
 using MiniPomo.Source.Database;
-using MiniPomo.Source.Preferences;
-using MiniPomo.Source.UserInterface;
 using MiniPomo.Source.UtilsAndLog;
-using MiniPomo.Source.WindowsGui;
 
 namespace MiniPomo.Source.WindowsXaml
 {

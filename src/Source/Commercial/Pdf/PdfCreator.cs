@@ -33,20 +33,20 @@ namespace MiniPomo.Source.Commercial.Pdf
     /**
     * My default font
     */
-    public static Font MyDefaultFont = new Font(Font.FontFamily.HELVETICA, 4, Font.NORMAL, BaseColor.DARK_GRAY);
-    public static Font MyDefaultFontGray = new Font(Font.FontFamily.HELVETICA, 4, Font.NORMAL, BaseColor.GRAY);
-    public static Font MyDefaultFontLite = new Font(Font.FontFamily.HELVETICA, 4, Font.NORMAL, BaseColor.LIGHT_GRAY);
-    public static Font MyDefaultFontGreen = new Font(Font.FontFamily.HELVETICA, 4, Font.NORMAL,
+    public static Font MyDefaultFont = new Font(Font.HELVETICA, 4, Font.NORMAL, BaseColor.DarkGray);
+    public static Font MyDefaultFontGray = new Font(Font.HELVETICA, 4, Font.NORMAL, BaseColor.Gray);
+    public static Font MyDefaultFontLite = new Font(Font.HELVETICA, 4, Font.NORMAL, BaseColor.LightGray);
+    public static Font MyDefaultFontGreen = new Font(Font.HELVETICA, 4, Font.NORMAL,
                                                      new BaseColor(System.Drawing.Color.DarkSlateGray));
-    public static Font MyDefaultFontBlueish = new Font(Font.FontFamily.HELVETICA, 4, Font.NORMAL,
+    public static Font MyDefaultFontBlueish = new Font(Font.HELVETICA, 4, Font.NORMAL,
                                                        new BaseColor(System.Drawing.Color.LightSlateGray));
 
-    public static Font ExtraLargeGrayBold = new Font(Font.FontFamily.HELVETICA, 16, Font.NORMAL, BaseColor.DARK_GRAY);
-    public static Font VeryLargeGray = new Font(Font.FontFamily.HELVETICA, 6, Font.NORMAL, BaseColor.GRAY);
-    public static Font VeryLargeWhiteBold = new Font(Font.FontFamily.HELVETICA, 7, Font.NORMAL, BaseColor.WHITE);
+    public static Font ExtraLargeGrayBold = new Font(Font.HELVETICA, 16, Font.NORMAL, BaseColor.DarkGray);
+    public static Font VeryLargeGray = new Font(Font.HELVETICA, 6, Font.NORMAL, BaseColor.Gray);
+    public static Font VeryLargeWhiteBold = new Font(Font.HELVETICA, 7, Font.NORMAL, BaseColor.White);
 
-    public static Font MyBigFont = new Font(Font.FontFamily.HELVETICA, 6, Font.BOLD, BaseColor.BLACK);
-    public static Font MyBigFontDGray = new Font(Font.FontFamily.HELVETICA, 6, Font.BOLD, BaseColor.DARK_GRAY);
+    public static Font MyBigFont = new Font(Font.HELVETICA, 6, Font.BOLD, BaseColor.Black);
+    public static Font MyBigFontDGray = new Font(Font.HELVETICA, 6, Font.BOLD, BaseColor.DarkGray);
 
     private bool _disposed;
     private readonly Document _pdfdocument;
@@ -96,8 +96,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       // The document is opened in the constructor, so elements can be added straight away.
       // FileMode.Create replaces any existing file.
       _pdfdocument = new Document(PageSize, 22, 10, 10, 10);
-      var w = PdfWriter.GetInstance(_pdfdocument, new FileStream(_filenameout, FileMode.Create));
-      w.InitialLeading = 8;
+      PdfWriter.GetInstance(_pdfdocument, new FileStream(_filenameout, FileMode.Create));
       _pdfdocument.Open();
       }
     ~PdfCreator()
@@ -145,7 +144,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       GrayMargin();
       AddPrintHeader(_pdfdocument, "reports@company.example");
       FrontTOC();
-      _pdfdocument.Add(Chunk.NEXTPAGE);
+      _pdfdocument.Add(Chunk.Nextpage);
       GrayMargin();
       // This overwrites any total set by PrintDifference. Page markers count too, so the bar
       // reaches its end exactly when the queue is drained.
@@ -203,7 +202,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       var stack = (_listelem.Where(x => x.Item2 != null).Select(x => x.Item2));
       // The padding spaces widen the gray background into a bar.
       var chtitle = new Chunk("                               Table of content                               ", VeryLargeWhiteBold);
-      chtitle.SetBackground(BaseColor.LIGHT_GRAY, 1.5f, 0.4f, 1.5f, 0.6f);
+      chtitle.SetBackground(BaseColor.LightGray, 1.5f, 0.4f, 1.5f, 0.6f);
       var pchtitle = new Paragraph();
       pchtitle.Add(chtitle);
       pchtitle.Alignment = Element.ALIGN_MIDDLE;
@@ -224,7 +223,7 @@ namespace MiniPomo.Source.Commercial.Pdf
             }
           p.Add(l);
           _pdfdocument.Add(p);
-          _pdfdocument.Add(Chunk.NEXTPAGE);
+          _pdfdocument.Add(Chunk.Nextpage);
           GrayMargin();
           p = new Paragraph();
           l = new List(false, 8);
@@ -246,7 +245,7 @@ namespace MiniPomo.Source.Commercial.Pdf
     private void GrayMargin()
       {
       var rectangle = new Rectangle(0, 0, 18, 297f);
-      rectangle.BackgroundColor = BaseColor.LIGHT_GRAY;
+      rectangle.BackgroundColor = BaseColor.LightGray;
       _pdfdocument.Add(rectangle);
       }
 
@@ -271,15 +270,15 @@ namespace MiniPomo.Source.Commercial.Pdf
       var p = new Paragraph();
       p.Leading = 8f;
       p.IndentationLeft = 3;
-      p.Add(Chunk.NEWLINE);
+      p.Add(Chunk.Newline);
       p.Add(new Chunk($"Created the: {now.ToShortDateString()}", VeryLargeGray));
-      p.Add(Chunk.NEWLINE);
-      p.Add(Chunk.NEWLINE);
+      p.Add(Chunk.Newline);
+      p.Add(Chunk.Newline);
       p.Add(new Chunk($"Starting date: {startall.ToShortDateString()}", VeryLargeGray));
-      p.Add(Chunk.NEWLINE);
+      p.Add(Chunk.Newline);
       p.Add(new Chunk($"Ending date: {endall.ToShortDateString()}", VeryLargeGray));
-      p.Add(Chunk.NEWLINE);
-      p.Add(Chunk.NEWLINE);
+      p.Add(Chunk.Newline);
+      p.Add(Chunk.Newline);
       p.Add(new Chunk($"Time span selected: {DateHelper.TypeSpanToString(typeofspan)}", VeryLargeGray));
       return p;
       }
@@ -320,7 +319,7 @@ namespace MiniPomo.Source.Commercial.Pdf
         }
       if (newline)
         {
-        p.Add(Chunk.NEWLINE);
+        p.Add(Chunk.Newline);
         }
       p.Add(new Chunk("From ", MyDefaultFontLite));
       p.Add(new Chunk(start.ToLongDateString(), MyDefaultFontBlueish));
@@ -343,7 +342,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       var e = new Paragraph();
       var s = new PdfGraphPie(_startall, _endall);
       var mycolor = MyBigFont;
-      mycolor.Color = BaseColor.LIGHT_GRAY;
+      mycolor.Color = BaseColor.LightGray;
 
       // The empty paragraph adds space before the heading.
       AddToDocument(e);
@@ -383,7 +382,7 @@ namespace MiniPomo.Source.Commercial.Pdf
         topimg.Alignment = Element.ALIGN_CENTER;
         AddToDocument(topimg);
         // The page break must come before the marker, so the gray strip lands on the new page.
-        AddToDocument(Chunk.NEXTPAGE);
+        AddToDocument(Chunk.Nextpage);
         var newpage = new StartNewPage();
         AddToDocument(newpage);
         }
@@ -409,7 +408,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       ephraseStart.Add(chknb);
       ephraseStart.Add(chkmain3);
       eStart.Add(ephraseStart);
-      eStart.Add(Chunk.NEWLINE);
+      eStart.Add(Chunk.Newline);
 
       // The same string is the contents text and the destination name.
       AddToDocument(eStart, PrintDateStr("Detailed statistics ", start, end));
@@ -429,7 +428,7 @@ namespace MiniPomo.Source.Commercial.Pdf
           table.AddCell(phraetime);
           }
         AddToDocument(table);
-        AddToDocument(Chunk.NEWLINE);
+        AddToDocument(Chunk.Newline);
         }
       }
 
@@ -505,7 +504,7 @@ namespace MiniPomo.Source.Commercial.Pdf
           topimg.ScaleToFit((float)(PageSize.Width * 0.74), PageSize.Height / 2);
           topimg.Alignment = Element.ALIGN_CENTER;
           AddToDocument(topimg);
-          AddToDocument(Chunk.NEXTPAGE);
+          AddToDocument(Chunk.Nextpage);
           var newpage = new StartNewPage();
           AddToDocument(newpage);
           }
@@ -520,7 +519,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       {
       var e = new Paragraph();
       var mycolor = MyBigFont;
-      mycolor.Color = BaseColor.LIGHT_GRAY;
+      mycolor.Color = BaseColor.LightGray;
 
       AddToDocument(e);
       AddToDocument(PrintPrettyDate("Top 15 Titles ", _startall, _endall, true));
@@ -549,7 +548,7 @@ namespace MiniPomo.Source.Commercial.Pdf
         }
 
       AddToDocument(table);
-      AddToDocument(Chunk.NEXTPAGE);
+      AddToDocument(Chunk.Nextpage);
       var newpage = new StartNewPage();
       AddToDocument(newpage);
       }

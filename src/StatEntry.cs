@@ -1,0 +1,7 @@
+namespace MiniPomo
+{
+    public class StatEntry
+    {
+        public int Id { get; set; }
+    }
+}

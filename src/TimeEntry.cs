@@ -1,0 +1,7 @@
+namespace MiniPomo
+{
+    public class TimeEntry
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for WPFTaskbarNotifier.dll (a popup window shown near the taskbar), which no package
+// registry serves: Notify() opens the window, keeps it open for StayOpenMilliseconds after an
+// OpeningMilliseconds opening, then hides it.
+using System;
+using System.Windows;
+using System.Windows.Threading;
+
+namespace WPFTaskbarNotifier
+{
+    public class TaskbarNotifier : Window
+    {
+        private readonly DispatcherTimer _timer = new DispatcherTimer();
+
+        public int OpeningMilliseconds { get; set; }
+        public int StayOpenMilliseconds { get; set; }
+
+        public TaskbarNotifier()
+        {
+            _timer.Tick += (sender, args) => { _timer.Stop(); Hide(); };
+        }
+
+        public void Notify()
+        {
+            _timer.Stop();
+            Show();
+            _timer.Interval = TimeSpan.FromMilliseconds(OpeningMilliseconds + StayOpenMilliseconds);
+            _timer.Start();
+        }
+    }
+}
