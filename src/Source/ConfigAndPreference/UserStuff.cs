@@ -200,6 +200,11 @@ namespace MiniPomo.Source.ConfigAndPreference
                 else
                     Evilog.L(Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, 2);
 
+                // The todo list starts from the empty template shipped beside the program.
+                var PomoFileUser = localApp + Resources.resUserStuff_cs5_ + ProgParameters.PomodoroNameXml;
+                if (!File.Exists(PomoFileUser))
+                    File.Copy(GetSeriousdPath() + Resources.resUserStuff_cs4_ + ProgParameters.PomodoroNameXml, PomoFileUser);
+
                 Init = true;
             }
         }

@@ -49,7 +49,7 @@ namespace MiniPomo.Source.DataStructure
 			get { return _execname; }
 			set
 			{
-				_execname = value.ToLower();
+				_execname = value == null ? null : value.ToLower();
 				OnPropertyChanged("ExecutableName");
 			}
 		}
@@ -62,7 +62,7 @@ namespace MiniPomo.Source.DataStructure
 			}
 			set
 			{
-				_title = value.ToLower();
+				_title = value == null ? null : value.ToLower();
 				OnPropertyChanged("Title");
 			}
 		}

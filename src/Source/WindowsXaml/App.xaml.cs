@@ -44,7 +44,7 @@ namespace MiniPomo.Source.WindowsXaml
             if (SpewManager.TryToLoadSpew() == false)
                 return;
 
-            StartupUri = new System.Uri("Seriousd.xaml", UriKind.Relative);
+            StartupUri = new System.Uri("Source/WindowsXaml/MainWindow.xaml", UriKind.Relative);
             base.OnStartup(e);
         }
 

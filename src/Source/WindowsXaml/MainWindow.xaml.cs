@@ -53,6 +53,7 @@ namespace MiniPomo.Source.WindowsXaml {
 
         private int _mAppstate = MainStandBy;
         private NativeHandlerForWindows _nativeHandlerForWindows;
+        private TreeViewSpewing _treeviewspewing;
         private readonly LogsToDatabase _logtoDb;
         private readonly TripleMessage _tripleMessage;
         private readonly TaskLogging _tasklogging;
@@ -196,6 +197,7 @@ namespace MiniPomo.Source.WindowsXaml {
                 _nativeHandlerForWindows.PauseTracking();
                 ShowReminder();
             };
+            AudioDetector.Watcher = _userAwayAndSoundWatcher;
             _bgawaythread.DoWork += (obj, arg) => { _userAwayAndSoundWatcher.PollingLoop(); };
             _bgawaythread.RunWorkerAsync();
         }
@@ -267,6 +269,7 @@ namespace MiniPomo.Source.WindowsXaml {
                 }));
             };
             _nativeHandlerForWindows = new NativeHandlerForWindows(Dispatcher);
+            _treeviewspewing = new TreeViewSpewing(null);
 
             _nativeHandlerForWindows.WinInfoChanged += (obj, ev) => {
                 var sender = obj as NativeHandlerForWindows;
@@ -279,9 +282,14 @@ namespace MiniPomo.Source.WindowsXaml {
                 if (_hiscore != null) {
                     _hiscore.CurrentFocus(sender.CurrentFocusedExecutable);
                 }
+                // The live tree view is refreshed at Background priority and not awaited.
+                Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => {
+                    _treeviewspewing.UpdateItemSource(g_ByProcess_TreeView);
+                }));
                 TheSpewMonitor.Monitor(g_ByProcess_TreeView, TheFilterList);
                 _logtoDb.AddSpewTreeToDb(g_ByProcess_TreeView);
             };
+            _treeviewspewing.Show();
             _bgwindowinfopoller.WorkerSupportsCancellation = false;
             _bgwindowinfopoller.DoWork += (o, bla) => { _nativeHandlerForWindows.FetchWindow(); };
             _bgwindowinfopoller.RunWorkerAsync();
