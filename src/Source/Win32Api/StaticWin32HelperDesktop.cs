@@ -23,7 +23,7 @@ namespace MiniPomo
             {
                 SendMessage(FindWindow("Shell_TrayWnd", null), WmCommand, (IntPtr)MinimizeAll, IntPtr.Zero);
             }
-            catch (DllNotFoundException)
+            catch (TypeLoadException)
             {
                 // No Windows shell here (tests under Mono): there is no desktop to show.
             }
