@@ -27,8 +27,8 @@ namespace MiniPomo
             _liveView = new LiveView();
             _keyboardHook = HookProc(() => KeyPressed++);
             _mouseHook = HookProc(() => MouseMoved++);
-            SetWindowsHookEx(WhKeyboardLl, _keyboardHook, IntPtr.Zero, 0);
-            SetWindowsHookEx(WhMouseLl, _mouseHook, IntPtr.Zero, 0);
+            SetWindowsHookEx(WhKeyboardLl, _keyboardHook, GetModuleHandle(null), 0);
+            SetWindowsHookEx(WhMouseLl, _mouseHook, GetModuleHandle(null), 0);
         }
 
         public static bool IsTimelineVisible()
@@ -62,6 +62,9 @@ namespace MiniPomo
 
         [DllImport("user32.dll")]
         private static extern IntPtr SetWindowsHookEx(int idHook, LowLevelProc lpfn, IntPtr hMod, uint dwThreadId);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
+        private static extern IntPtr GetModuleHandle(string lpModuleName);
 
         [DllImport("user32.dll")]
         private static extern IntPtr CallNextHookEx(IntPtr hhk, int nCode, IntPtr wParam, IntPtr lParam);
