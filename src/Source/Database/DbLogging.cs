@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Data.Entity;
 using System.Linq;
+using MiniPomo.Migrations;
 using MiniPomo.Properties;
 using MiniPomo.Source.ConfigAndPreference;
 using MiniPomo.Source.DataStructure;
@@ -15,6 +17,14 @@ namespace MiniPomo.Source.Database
     /// </summary>
     public class DbLogging : DbModelContainer
     {
+        /// <summary>
+        /// The model's migrations run for this context too, on its own connection.
+        /// </summary>
+        static DbLogging()
+        {
+            System.Data.Entity.Database.SetInitializer<DbLogging>(new MigrateDatabaseToLatestVersion<DbModelContainer, Configuration>(true));
+        }
+
         public DbLogging(string connectionString) : base(connectionString)
         {
         }
