@@ -20,13 +20,9 @@ namespace MiniPomo.Source.Database
         /// <summary>
         /// The model's migrations run for this context too, on its own connection.
         /// </summary>
-        static DbLogging()
-        {
-            System.Data.Entity.Database.SetInitializer<DbLogging>(new MigrateDatabaseToLatestVersion<DbModelContainer, Configuration>(true));
-        }
-
         public DbLogging(string connectionString) : base(connectionString)
         {
+            System.Data.Entity.Database.SetInitializer<DbLogging>(new MigrateDatabaseToLatestVersion<DbModelContainer, Configuration>(true));
         }
 
         #region Spew sessions
