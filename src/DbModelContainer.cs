@@ -13,6 +13,9 @@ namespace MiniPomo
         static DbModelContainer()
         {
             Database.SetInitializer(new MigrateDatabaseToLatestVersion<DbModelContainer, Configuration>());
+            // The program's context is the subclass DbLogging, whose initializer EF looks up by
+            // its own type: the same migrations run for it, on its own connection.
+            Database.SetInitializer<Source.Database.DbLogging>(new MigrateDatabaseToLatestVersion<DbModelContainer, Configuration>(true));
         }
 
         /// <summary>

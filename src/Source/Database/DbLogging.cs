@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Data.Entity;
 using System.Linq;
-using MiniPomo.Migrations;
 using MiniPomo.Properties;
 using MiniPomo.Source.ConfigAndPreference;
 using MiniPomo.Source.DataStructure;
@@ -17,12 +15,8 @@ namespace MiniPomo.Source.Database
     /// </summary>
     public class DbLogging : DbModelContainer
     {
-        /// <summary>
-        /// The model's migrations run for this context too, on its own connection.
-        /// </summary>
         public DbLogging(string connectionString) : base(connectionString)
         {
-            System.Data.Entity.Database.SetInitializer<DbLogging>(new MigrateDatabaseToLatestVersion<DbModelContainer, Configuration>(true));
         }
 
         #region Spew sessions
