@@ -4,10 +4,6 @@ namespace MiniPomo
 {
     public class TaskLogEvent
     {
-        public const int TaskStarted = 1;
-        public const int PomodoroBlockDone = 2;
-        public const int SpewAlarm = 3;
-
         public int Id { get; set; }
         public DateTime Date { get; set; }
         public int EventType { get; set; }

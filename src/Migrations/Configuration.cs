@@ -10,7 +10,6 @@ namespace MiniPomo.Migrations
         public Configuration()
         {
             AutomaticMigrationsEnabled = true;
-            AutomaticMigrationDataLossAllowed = true;
         }
     }
 }

@@ -54,16 +54,16 @@ namespace MiniPomo.Tests
         public void TaskLoggingBuildsEachEventType()
         {
             var start = TaskLogging.CreateSessionStart(5);
-            Assert.Equal(TaskLogEvent.TaskStarted, start.EventType);
+            Assert.Equal(TaskLogging.EventSessionStart, start.EventType);
             Assert.Equal(5, start.PomoLen);
 
             var pomo = TaskLogging.CreatePomoLogging(new PomoTask { TaskName = "report", PomoDone = 5, PomoLen = 4 });
-            Assert.Equal(TaskLogEvent.PomodoroBlockDone, pomo.EventType);
+            Assert.Equal(TaskLogging.EventPomoLog, pomo.EventType);
             Assert.True(pomo.OverRun);
             Assert.False(TaskLogging.CreatePomoLogging(new PomoTask { TaskName = "r", PomoDone = 4, PomoLen = 4 }).OverRun);
 
             var spew = TaskLogging.CreateSpewNotify("game - level 1");
-            Assert.Equal(TaskLogEvent.SpewAlarm, spew.EventType);
+            Assert.Equal(TaskLogging.EventSpewNotify, spew.EventType);
             Assert.Equal("game - level 1", spew.ExeName);
         }
     }

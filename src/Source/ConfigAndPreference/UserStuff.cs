@@ -128,9 +128,9 @@ namespace MiniPomo.Source.ConfigAndPreference
         public static bool Init = false;
 
         /// <summary>
-        /// Runs once per process. Init is set only after both the spew file and its .bak copy are
-        /// in place, so any early return leaves Init false and the whole setup runs again on the
-        /// next call.
+        /// Runs once per process. Init is set only after the spew file, its .bak copy and the
+        /// todo list Pomodoro.xml are in place, so any early return leaves Init false and the whole
+        /// setup runs again on the next call.
         /// </summary>
         public static void InitUserDir()
         {
