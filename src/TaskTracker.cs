@@ -181,6 +181,7 @@ namespace MiniPomo
         if (TotalPomodoroStarted % Preference.NumPomoCycle != 0)
           SmallBreak();
         else LongBreak();
+        if (IsCancelling()) return;
 
         // With no dialog attached the answer is -1, so the same task repeats until cancelled.
         if (AskUserWhatNext(CurrPomoTask) == UserGetNextTask)

@@ -77,6 +77,52 @@ namespace MiniPomo.Tests
         }
 
         [Fact]
+        public void StopDuringABreakEndsTheRunWithoutAskingForTheNextTask()
+        {
+            var answer = new Answer();
+            var tracker = new TaskTracker(answer) { Preference = new UserPreference { TimePomoAtWork = 0.001, TimeLongBreak = 10, TimeSmallBreak = 10, NumPomoCycle = 4 } };
+            var inBreak = new ManualResetEvent(false);
+            tracker.PomoStateChanged += (o, e) => { if (e.PomoState == TaskTracker.PomoLongBreak) inBreak.Set(); };
+            var worker = Run(tracker, new PomoTask { TaskName = "one", PomoLen = 2 }, out var finished);
+
+            Assert.True(inBreak.WaitOne(5000));
+            worker.CancelAsync();
+
+            Assert.True(finished.WaitOne(5000));
+            Assert.Empty(answer.Asked);
+        }
+
+        [Fact]
+        public void StopWhilePausedEndsTheRun()
+        {
+            var tracker = new TaskTracker(new Answer()) { Preference = Short(10) };
+            var paused = new ManualResetEvent(false);
+            tracker.PomoStateChanged += (o, e) =>
+            {
+                if (e.PomoState == TaskTracker.PomoInProgress) tracker.InteruptPomodoro();
+                if (e.PomoState == TaskTracker.PomoCanceled) paused.Set();
+            };
+            var worker = Run(tracker, new PomoTask { TaskName = "one", PomoLen = 1 }, out var finished);
+
+            Assert.True(paused.WaitOne(5000));
+            // What the main window's Stop does.
+            worker.CancelAsync();
+            tracker.ResumePomodoro();
+
+            Assert.True(finished.WaitOne(5000));
+        }
+
+        private static BackgroundWorker Run(TaskTracker tracker, PomoTask task, out ManualResetEvent finished)
+        {
+            var done = finished = new ManualResetEvent(false);
+            var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
+            worker.DoWork += tracker.StartTracking;
+            worker.RunWorkerCompleted += (o, e) => done.Set();
+            worker.RunWorkerAsync(new List<PomoTask> { task });
+            return worker;
+        }
+
+        [Fact]
         public void PreferenceGivesTheMinutesOfEachPeriod()
         {
             var pref = new UserPreference();

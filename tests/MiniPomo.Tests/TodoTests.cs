@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 using Xunit;
 
@@ -48,6 +49,17 @@ namespace MiniPomo.Tests
         {
             var data = new DataActivityModel(Xml);
             Assert.Equal(new[] { "Write report", "Mail" }, data.GetUrgentTask().Select(t => t.TaskName));
+        }
+
+        [Fact]
+        public void ActivityIsFinishedOnlyByItsClosingMarkAndIsMaybeWhileTyped()
+        {
+            var finished = Properties.Resources.resTodoView_cs0_s_s_;
+            var maybe = Properties.Resources.resTodoView_cs1_s_;
+            Assert.DoesNotMatch(finished, "#W");
+            Assert.Matches(maybe, "#W");
+            Assert.Equal("Work", Regex.Match("#Work#", finished).Groups[1].Value);
+            Assert.DoesNotMatch(maybe, "Write report 0p/2p");
         }
 
         [Fact]

@@ -606,8 +606,9 @@ namespace MiniPomo.Source.WindowsXaml {
 
         private void StopAll() {
             // CancelAsync only sets a request. The tracker stops when it checks
-            // CancellationPending.
+            // CancellationPending; a paused tracker is woken to check it.
             _bgtasktracker.CancelAsync();
+            _mTracker.ResumePomodoro();
             CustomForContinue(buttPlay);
             InfoContextData.MinuteCounter = 0;
             InfoContextData.SecondCounter = 0;
