@@ -1,6 +1,6 @@
 // Stand-in for WPFTaskbarNotifier.dll (a popup window shown near the taskbar), which no package
-// registry serves: Notify() opens the window, keeps it open for StayOpenMilliseconds after an
-// OpeningMilliseconds opening, then hides it.
+// registry serves: it stays hidden after Show(); Notify() opens the window, keeps it open for
+// StayOpenMilliseconds after an OpeningMilliseconds opening, then hides it.
 using System;
 using System.Windows;
 using System.Windows.Threading;
@@ -19,10 +19,14 @@ namespace WPFTaskbarNotifier
             _timer.Tick += (sender, args) => { _timer.Stop(); Hide(); };
         }
 
+        public new void Show()
+        {
+        }
+
         public void Notify()
         {
             _timer.Stop();
-            Show();
+            base.Show();
             _timer.Interval = TimeSpan.FromMilliseconds(OpeningMilliseconds + StayOpenMilliseconds);
             _timer.Start();
         }
