@@ -110,12 +110,13 @@ namespace MiniPomo.Source.WindowsXaml
 
 
                     // The first period is left out of the totals. It still serves as the older
-                    // side of the first comparison below.
+                    // side of the first comparison below. Programs and titles are ranked by their
+                    // total over the span.
                     var report = totaldata
                         .Skip(1)
                         .SelectMany(x => x.Data)
-                        .OrderByDescending(f => f.TotalFocusTime)
-                        .GroupBy(q => q.RootExecName, p => p).ToArray();
+                        .GroupBy(q => q.RootExecName, p => p)
+                        .OrderByDescending(g => g.Sum(f => f.TotalFocusTime)).ToArray();
                     pdf.PrintTopTotal(report);
 
                     var top10byTime =
@@ -123,8 +124,8 @@ namespace MiniPomo.Source.WindowsXaml
                             .Skip(1)
                             .SelectMany(x => x.Data)
                             .SelectMany(d => d.WinChildEntry)
-                            .OrderByDescending(f => f.FocusedTimeInSecond)
-                            .GroupBy(p => p.Title);
+                            .GroupBy(p => p.Title)
+                            .OrderByDescending(g => g.Sum(f => f.FocusedTimeInSecond));
 
                     pdf.PrintTopTitle(top10byTime);
 
@@ -179,25 +180,21 @@ namespace MiniPomo.Source.WindowsXaml
                 info.NewEntry = true;
                 info.PercentUsage = winfo.TotalFocusTime/newlogDataTime.TotalTime;
                 info.RankPos = i;
-                // The older period is searched only when it has at least i + 1 entries. Otherwise
-                // the entry stays marked as new.
-                if (i < oldlogDataTime.Count)
+                // A program the older period lacks stays marked as new.
+                var oldind = oldlogDataTime.Find(winfo);
+                if (oldind != null)
                 {
-                    var oldind = oldlogDataTime.Find(winfo);
-                    if (oldind != null)
-                    {
-                        // Positive means the program moved up. It was ranked 5 before and 2 now,
-                        // so 3 places were won.
-                        var placewon = (oldind.Item2 - i);
-                        var oldpercent = (oldind.Item1.TotalFocusTime/oldlogDataTime.TotalTime);
-                        info.NewEntry = false;
-                        info.OldPercentUsage = oldpercent;
-                        info.PlaceWon = placewon;
-                        // Ratio of (1 + share) values. Old 0.20 and new 0.30 give 1.30 / 1.20 - 1
-                        // ≈ 0.083, printed as 8.3 %. An old share of 0 still divides by at least
-                        // 1.
-                        info.ProgressPrct = (1 + info.PercentUsage)/(1 + oldpercent) - 1;
-                    }
+                    // Positive means the program moved up. It was ranked 5 before and 2 now,
+                    // so 3 places were won.
+                    var placewon = (oldind.Item2 - i);
+                    var oldpercent = (oldind.Item1.TotalFocusTime/oldlogDataTime.TotalTime);
+                    info.NewEntry = false;
+                    info.OldPercentUsage = oldpercent;
+                    info.PlaceWon = placewon;
+                    // Ratio of (1 + share) values. Old 0.20 and new 0.30 give 1.30 / 1.20 - 1
+                    // ≈ 0.083, printed as 8.3 %. An old share of 0 still divides by at least
+                    // 1.
+                    info.ProgressPrct = (1 + info.PercentUsage)/(1 + oldpercent) - 1;
                 }
 
                 topdata.Add(info);

@@ -285,7 +285,7 @@ namespace MiniPomo.Source.Commercial.Pdf
 
     private Image BottomImage()
       {
-      var instance = Image.GetInstance("fatlogo.png");
+      var instance = Image.GetInstance(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fatlogo.png"));
       instance.ScaleToFit((float)(PageSize.Width / 3.3), PageSize.Height / 3.3f);
       // The negative y puts the logo's lower edge below the page, near the bottom right.
       instance.SetAbsolutePosition(155, -8);
@@ -512,8 +512,8 @@ namespace MiniPomo.Source.Commercial.Pdf
       }
 
     /// <summary>
-    /// Groups are expected in ranking order; the first 15 are shown. The time and icon come from
-    /// the first item of each group.
+    /// Groups are expected in ranking order; the first 15 are shown. The time is the group's
+    /// total and the icon comes from its first item.
     /// </summary>
     public void PrintTopTitle(IEnumerable<IGrouping<string, FocusedWindowInfo>> hashbytitle)
       {
@@ -530,7 +530,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       foreach (var window in hashbytitle.Take(15))
         {
         string windowtitle = window.Key;
-        int totaltime = window.First().FocusedTimeInSecond;
+        int totaltime = window.Sum(x => x.FocusedTimeInSecond);
         var clmn = new Phrase();
         var chunkname = new Chunk(" " + windowtitle, MyDefaultFont);
         chunkname.SetTextRise(1);
