@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 
 namespace MiniPomo
 {
@@ -9,6 +10,8 @@ namespace MiniPomo
         /// Linked to executables by matching text only; there is no foreign key to ExecutableName.
         /// </summary>
         public string ExeName { get; set; }
+        // Without a length SQL Server Compact gives varbinary(4000), too small for larger icons.
+        [MaxLength]
         public Byte[] Icon { get; set; }
         public DateTime TimeUpdate { get; set; }
     }

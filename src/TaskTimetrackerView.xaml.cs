@@ -23,7 +23,7 @@ namespace MiniPomo
         {
             InitializeComponent();
             // Both windows start hidden and are fed from the start; the buttons show them.
-            _timeline = new TimeLineView();
+            _timeline = new TimeLineView { RefreshInterval = 2 };
             _liveView = new LiveView();
             _keyboardHook = HookProc(() => KeyPressed++);
             _mouseHook = HookProc(() => MouseMoved++);

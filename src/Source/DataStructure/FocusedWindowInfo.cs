@@ -34,5 +34,10 @@ namespace MiniPomo.Source.DataStructure
       // A new record starts with no ban active.
       IsSpewBanActive = false;
     }
+
+    public FocusedWindowInfo Copy()
+    {
+      return (FocusedWindowInfo)MemberwiseClone();
+    }
   }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using MiniPomo.Source.Win32Api;
 using MiniPomo.Source.WindowsXaml;
 
@@ -18,9 +19,14 @@ namespace MiniPomo.Source.UtilsAndLog
             _keyRatio = ratio;
         }
 
+        /// <summary>
+        /// AddDataPoints changes bound series and draws markers, so it runs on the UI thread.
+        /// </summary>
         public static void EvMouseRatio(double ratio)
         {
-            LiveView.AddDataPoints(DateTime.Now, NativeHandlerForWindows.TakeAppSwitches(), _keyRatio, ratio, KeyboardMouseRatio(_keyRatio, ratio));
+            var keyRatio = _keyRatio;
+            Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+                LiveView.AddDataPoints(DateTime.Now, NativeHandlerForWindows.TakeAppSwitches(), keyRatio, ratio, KeyboardMouseRatio(keyRatio, ratio))));
         }
 
         /// <summary>

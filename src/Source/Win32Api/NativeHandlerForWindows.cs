@@ -27,6 +27,7 @@ namespace MiniPomo.Source.Win32Api
     public class NativeHandlerForWindows
     {
         private readonly Dispatcher _dispatcher;
+        private readonly IconCache _icons;
         private readonly object _locker = new object();
         private readonly Dictionary<string, TreeWinInfo> _tree = new Dictionary<string, TreeWinInfo>();
         private readonly List<TimeEvent> _timeEvents = new List<TimeEvent>();
@@ -39,9 +40,10 @@ namespace MiniPomo.Source.Win32Api
 
         public event EventHandler<WinInfoChangedArgs> WinInfoChanged;
 
-        public NativeHandlerForWindows(Dispatcher dispatcher)
+        public NativeHandlerForWindows(Dispatcher dispatcher, IconCache icons)
         {
             _dispatcher = dispatcher;
+            _icons = icons;
         }
 
         public string CurrentFocusedExecutable { get; private set; }
@@ -51,6 +53,34 @@ namespace MiniPomo.Source.Win32Api
             lock (_locker)
             {
                 return new ObservableCollection<TreeWinInfo>(_tree.Values);
+            }
+        }
+
+        /// <summary>
+        /// Copies for the tree view: the poller goes on changing its own objects, and the copies
+        /// change only where the view merges them, on its Dispatcher.
+        /// </summary>
+        public ObservableCollection<TreeWinInfo> CopyTreeView()
+        {
+            lock (_locker)
+            {
+                return new ObservableCollection<TreeWinInfo>(_tree.Values.Select(exe => new TreeWinInfo(exe.RootExecName,
+                    new ObservableCollection<FocusedWindowInfo>(exe.WinChildEntry.Select(w => w.Copy())))));
+            }
+        }
+
+        /// <summary>
+        /// Writes the program switches not stored yet, the current one included.
+        /// </summary>
+        public void SavePendingTimeEvents(DbLogging db)
+        {
+            lock (_locker)
+            {
+                if (_currentEvent != null)
+                    _timeEvents.Add(_currentEvent);
+                db.AddTimeEvents(_timeEvents);
+                _timeEvents.Clear();
+                _currentEvent = null;
             }
         }
 
@@ -92,7 +122,13 @@ namespace MiniPomo.Source.Win32Api
                         continue;
                     var win = AddFocus(process.ProcessName, TitleOfWindow(handle), handle.ToInt64(), seconds, now);
                     if (win.Icon == null)
-                        win.Icon = IconOfProcess(process);
+                    {
+                        var icon = IconOfProcess(process);
+                        win.Icon = icon;
+                        // Stored once for each program, and again when the cache finds it old.
+                        if (icon != null && _icons.GetIcon(process.ProcessName).ReturnMsg != IconCache.GotIcon)
+                            _icons.UpdateIcon(process.ProcessName, icon);
+                    }
                     WinInfoChanged?.Invoke(this, new WinInfoChangedArgs());
                 }
                 catch (Exception ex)

@@ -25,6 +25,8 @@ public partial class LiveView
         // The window starts hidden but is already bound to live data, so the series fill before it
         // is first shown.
         Visibility = Visibility.Hidden;
+        // Closing only hides it, as its X button does, so it can be shown again.
+        Closing += (o, e) => { e.Cancel = true; Visibility = Visibility.Hidden; };
         DisplayLiveData();
         MouseLeftButtonDown += (o, e) => DragMove();
         // Marker events come from static code on any thread. Drawing is posted to the dispatcher

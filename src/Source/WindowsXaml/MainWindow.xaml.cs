@@ -268,7 +268,7 @@ namespace MiniPomo.Source.WindowsXaml {
                     spewpopup = null;
                 }));
             };
-            _nativeHandlerForWindows = new NativeHandlerForWindows(Dispatcher);
+            _nativeHandlerForWindows = new NativeHandlerForWindows(Dispatcher, _iconCache);
             _treeviewspewing = new TreeViewSpewing(null);
 
             _nativeHandlerForWindows.WinInfoChanged += (obj, ev) => {
@@ -277,6 +277,7 @@ namespace MiniPomo.Source.WindowsXaml {
                     return;
                 }
                 var g_ByProcess_TreeView = sender.CreateTreeView();
+                var shownTreeView = sender.CopyTreeView();
                 // The window poller starts inside the constructor before _hiscore is assigned, so
                 // snapshots can arrive while it is still null.
                 if (_hiscore != null) {
@@ -284,7 +285,7 @@ namespace MiniPomo.Source.WindowsXaml {
                 }
                 // The live tree view is refreshed at Background priority and not awaited.
                 Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => {
-                    _treeviewspewing.UpdateItemSource(g_ByProcess_TreeView);
+                    _treeviewspewing.UpdateItemSource(shownTreeView);
                 }));
                 TheSpewMonitor.Monitor(g_ByProcess_TreeView, TheFilterList);
                 _logtoDb.AddSpewTreeToDb(g_ByProcess_TreeView);
@@ -318,6 +319,7 @@ namespace MiniPomo.Source.WindowsXaml {
                 if (_mStoryboard != null) {
                     _mStoryboard.Stop();
                 }
+                _nativeHandlerForWindows.SavePendingTimeEvents(_db);
                 _db.SaveChanges();
                 Environment.Exit(0);
             };

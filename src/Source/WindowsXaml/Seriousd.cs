@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 
 namespace MiniPomo.Source.WindowsXaml
 {
@@ -7,6 +8,6 @@ namespace MiniPomo.Source.WindowsXaml
     /// </summary>
     public static class Seriousd
     {
-        public static readonly DateTime StartingTime = DateTime.Now;
+        public static readonly DateTime StartingTime = Process.GetCurrentProcess().StartTime;
     }
 }

@@ -200,13 +200,20 @@ namespace MiniPomo.Source.WindowsXaml
                 return x.Key == y.Key;
             }
 
-            /// <summary>
-            /// The hash uses this instance's Key, not obj's; it agrees with Equals only because
-            /// LINQ calls it on the same object it passes in.
-            /// </summary>
             public int GetHashCode(EntryOfTree obj)
             {
-                return Key.GetHashCode();
+                return obj.Key.GetHashCode();
+            }
+
+            // Except and Intersect compare with these, so entries match by their key.
+            public override bool Equals(object obj)
+            {
+                return Equals(this, obj as EntryOfTree);
+            }
+
+            public override int GetHashCode()
+            {
+                return GetHashCode(this);
             }
         }
         public void MergeData(ObservableCollection<TreeWinInfo> oldsource, ObservableCollection<TreeWinInfo> newsource)
@@ -223,11 +230,11 @@ namespace MiniPomo.Source.WindowsXaml
                 select new EntryOfTree(parent, child);
 
             // Entries are matched by exe name plus window title, so two windows of one exe with
-            // the same title count as a single entry.
-            var exceptOf = ofutureSource.Except(ofSource);
-            
-            // The Except query is lazy, so Count() and each ElementAt(i) re-run it against
-            // oldsource; children added inside this loop can change what later passes see.
+            // the same title count as a single entry. Both lists are taken before oldsource
+            // changes: the new entries it lacks, and the new entries of those it has.
+            var exceptOf = ofSource.Except(ofutureSource).ToList();
+            var intersectOf = ofSource.Intersect(ofutureSource).ToList();
+
             for (int i = 0; i < exceptOf.Count(); i++)
             {
                 EntryOfTree oentry = exceptOf.ElementAt(i);
@@ -237,17 +244,16 @@ namespace MiniPomo.Source.WindowsXaml
                     select eparent;
                 // If no parent with this exe exists yet, the whole parent is added, bringing all
                 // its children with it.
-                if (possParent.Any())
-                    possParent.First().WinChildEntry.Add(oentry.Child);
-                else
+                if (!possParent.Any())
                     oldsource.Add(oentry.Parent);
+                else if (possParent.First() != oentry.Parent)
+                    possParent.First().WinChildEntry.Add(oentry.Child);
                 
             }
 
 
-            // Entries present in both lists have their old child replaced in place by the old
-            // entry's own Child object.
-            var intersectOf = ofutureSource.Intersect(ofSource);
+            // Entries present in both lists have their old child replaced in place by the new
+            // entry's Child, and the parent's total is shown anew.
             for (int i = 0; i < intersectOf.Count(); i++)
             {
                 EntryOfTree oentry = intersectOf.ElementAt(i);
@@ -264,6 +270,7 @@ namespace MiniPomo.Source.WindowsXaml
                 // Setting by index raises a Replace change, so the tree updates that row instead
                 // of rebuilding the collection.
                 src.WinChildEntry[src.WinChildEntry.IndexOf(oasubentry)] = oentry.Child;
+                src.ChildUpdated();
             }
         }
         #endregion

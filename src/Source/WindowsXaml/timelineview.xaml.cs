@@ -79,6 +79,7 @@ namespace MiniPomo.Source.WindowsXaml
             // The window starts hidden. Close only hides it, so its timers and subscriptions stay
             // active.
             this.Visibility = Visibility.Hidden;
+            Closing += (o, e) => { e.Cancel = true; Visibility = Visibility.Hidden; };
             ComboBox.DataContext = this;
             this.MouseLeftButtonDown += (o, e) =>
             {
