@@ -134,6 +134,7 @@ namespace MiniPomo
             {
                 _currState = value;
                 OnPropertyChanged("CurrState");
+                OnPropertyChanged("CurrStateName");
             }
         }
 

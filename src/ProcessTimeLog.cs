@@ -9,10 +9,5 @@ namespace MiniPomo
     {
         public string ExecName { get; set; }
         public TimeSpan FocusTime { get; set; }
-
-        public override string ToString()
-        {
-            return ExecName + " " + FocusTime;
-        }
     }
 }

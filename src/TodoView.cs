@@ -483,6 +483,8 @@ namespace MiniPomo
             {
                 UpdateViewFromDataList(GetListFromData());
                 _mTreeView.ItemsSource = _mData.ActivityList();
+                // The same list comes back, so the tree is redrawn to show changed items.
+                _mTreeView.Items.Refresh();
             }
         }
 
