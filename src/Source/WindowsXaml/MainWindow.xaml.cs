@@ -415,14 +415,14 @@ namespace MiniPomo.Source.WindowsXaml {
                         break;
                 }
             };
-            _mTracker.PomoTaskChanged += (o, task) => {
+            _mTracker.PomoTaskChanged += (o, task) => DispatchAndWait(() => {
                 var cursel = task.NewTask;
                 if (_mData.UpdateTask(cursel)) {
                     _mData.SaveData();
                     UpdateCtxTaskChanged(task);
-                    DispatchAndWait(() => { _mViewcontrol.UpdateViewFromData(); });
+                    _mViewcontrol.UpdateViewFromData();
                 }
-            };
+            });
         }
 
         /// <summary>
