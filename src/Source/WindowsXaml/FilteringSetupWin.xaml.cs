@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -78,8 +79,9 @@ namespace MiniPomo.Source.WindowsXaml
         }
 
         /// <summary>
-        /// Opens the window with a new rule for the given program already added and selected. A
-        /// null title becomes ".*", which matches any title.
+        /// Opens the window with a new rule for the given program already added and selected. The
+        /// picked names are literal text, so they are stored escaped as patterns; a null title
+        /// becomes ".*", which matches any title.
         /// </summary>
         public FilteringSetupWin(string rmenuexe, string str)
         {
@@ -90,7 +92,7 @@ namespace MiniPomo.Source.WindowsXaml
                 EnableAllField();
                 // Times are in seconds: 3600 allows one hour within a 43200-second (12-hour)
                 // cycle.
-                var sf = new SpewFilter { ExecutableName = rmenuexe, AllowedTime = 3600, CycleTimeLimit = 43200, Title = str??".*"};
+                var sf = new SpewFilter { ExecutableName = Regex.Escape(rmenuexe), AllowedTime = 3600, CycleTimeLimit = 43200, Title = str == null ? ".*" : Regex.Escape(str)};
                 TheSpewConfig.FilterList.Add(sf);
                 DataGridSetup.SelectedIndex = TheSpewConfig.FilterList.Count - 1;
             }
@@ -154,7 +156,8 @@ namespace MiniPomo.Source.WindowsXaml
         }
 
         /// <summary>
-        /// Saves whatever the lock state is, then closes the window.
+        /// Saves whatever the lock state is, then closes the window. With the lock box ticked, the
+        /// config is locked again from now, so the lock runs for the span typed.
         /// </summary>
         void ButtonClickApply(object sender, RoutedEventArgs e)
         {
@@ -163,6 +166,7 @@ namespace MiniPomo.Source.WindowsXaml
                 if (CheckButtonConfig.IsChecked.Value)
                 {
                     LockConfigTextBox.IsEnabled = true;
+                    TheSpewConfig.Locked = true;
                 }
                 else
                 {

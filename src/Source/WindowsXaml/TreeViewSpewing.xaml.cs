@@ -252,8 +252,8 @@ namespace MiniPomo.Source.WindowsXaml
             }
 
 
-            // Entries present in both lists have their old child replaced in place by the new
-            // entry's Child, and the parent's total is shown anew.
+            // Entries present in both lists keep their shown row, which takes the new entry's time
+            // (so a selected title stays selected), and the parent's total is shown anew.
             for (int i = 0; i < intersectOf.Count(); i++)
             {
                 EntryOfTree oentry = intersectOf.ElementAt(i);
@@ -267,9 +267,7 @@ namespace MiniPomo.Source.WindowsXaml
                                   where eachKid.Title == oentry.Child.Title
                                   select eachKid;
                 var oasubentry = asubentries.First();
-                // Setting by index raises a Replace change, so the tree updates that row instead
-                // of rebuilding the collection.
-                src.WinChildEntry[src.WinChildEntry.IndexOf(oasubentry)] = oentry.Child;
+                oasubentry.FocusedTimeInSecond = oentry.Child.FocusedTimeInSecond;
                 src.ChildUpdated();
             }
         }
