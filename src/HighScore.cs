@@ -58,8 +58,9 @@ namespace MiniPomo
     private ulong _bonusEndTask;
 
     /// <summary>
-    /// Checks slots 1, 2 and 3 in order and writes at most one per call. Returns +n when slot n is
-    /// beaten, -n when empty slot n is filled, and 0 otherwise or when no top score was loaded.
+    /// Checks slots 1, 2 and 3 in order and places the score in the first one it beats, moving the
+    /// lower ones down. Returns +n when slot n is beaten, -n when empty slot n is filled, and 0
+    /// otherwise or when no top score was loaded.
     /// </summary>
     public int ClassifyScore(ulong hiscore)
     {
@@ -74,6 +75,12 @@ namespace MiniPomo
         // exact for both.
         if (hiscore > (decimal)_topscore.number1.Value)
         {
+          // The beaten scores move down one slot, and this session's own lower entry is dropped.
+          if (_placement > 1)
+          {
+            if (_placement > 2) _topscore.number3 = _topscore.number2;
+            _topscore.number2 = _topscore.number1;
+          }
           _topscore.number1 = (long)hiscore;
           return +1;
         }
@@ -88,6 +95,7 @@ namespace MiniPomo
       {
         if (hiscore > (decimal)_topscore.number2.Value)
         {
+          if (_placement > 2) _topscore.number3 = _topscore.number2;
           _topscore.number2 = (long)hiscore;
           return +2;
         }
@@ -234,15 +242,23 @@ namespace MiniPomo
 
     void _hourlytick_Elapsed(object sender, ElapsedEventArgs e)
     {
+      lock (_scorelock)
       if (_db != null)
       {
         _db.AddScore(Score, System.DateTime.Now);
       }
     }
 
+    /// <summary>
+    /// The timers fire on thread-pool threads, and a tick can overlap another or a slow save, so
+    /// score updates and the database calls go one at a time.
+    /// </summary>
+    private readonly object _scorelock = new object();
     long _tickcounter = 0;
     private void TimertickElapsed(object sender, ElapsedEventArgs e)
     {
+      lock (_scorelock)
+      {
       // Truncated to whole points, so multiplier 2.7 adds 2 per tick.
       uint myScore = (uint)(ScoreIncrementalBaseUnit * ScoreMultiplier);
       Score += myScore;
@@ -261,6 +277,7 @@ namespace MiniPomo
         _db.SaveChanges();
       }
       ++_tickcounter;
+      }
     }
 
     protected static double ScoreIncrementalBaseUnit
@@ -317,8 +334,11 @@ namespace MiniPomo
     public void AddWholeTaskCompletionBonus()
     {
       // Integer division: 1234 gives a bonus of 123.
+      lock (_scorelock)
+      {
       ulong bonus = (_score) / 10;
       Score += bonus;
+      }
     }
 
 

@@ -88,7 +88,7 @@ namespace MiniPomo
             {
                 _currTask = value;
                 // These derived properties read CurrTask, so they are raised here. TotalCompletion
-                // also depends on TotalDone and TotalPomo, whose setters do not raise it.
+                // also depends on TotalDone and TotalPomo, whose setters raise it too.
                 OnPropertyChanged("CurrTask");
                 OnPropertyChanged("TaskCompletion");
                 OnPropertyChanged("TotalCompletion");
@@ -146,6 +146,7 @@ namespace MiniPomo
             {
                 _totalPomo = value;
                 OnPropertyChanged("TotalPomo");
+                OnPropertyChanged("TotalCompletion");
             }
 
         }
@@ -255,6 +256,7 @@ namespace MiniPomo
             {
                 _totalDone = value;
                 OnPropertyChanged("TotalDone");
+                OnPropertyChanged("TotalCompletion");
             }
         }
 

@@ -144,9 +144,10 @@ namespace MiniPomo
                                 });
             AddClosedHandler();
             AddTrackingDoneHandler();
-            SetupAntiSpew();
+            // The window poller that SetupAntiSpew starts writes through these two at once.
             _logtoDb = new LogsToDatabase();
             _tasklogging = new TaskLogging.TaskLogging(_db);
+            SetupAntiSpew();
             _mWidget = new Widget { DataContext = InfoContextData };
             _mWidget.Show();
             var lvp =new LogViewSpew();
@@ -353,6 +354,7 @@ namespace MiniPomo
             };
 
             _nativeHandlerForWindows = new NativeHandlerForWindows(this.Dispatcher);
+            _treeviewspewing = new TreeViewSpewing(null);
 
             _nativeHandlerForWindows.WinInfoChanged += (obj, ev) =>
             {
@@ -782,8 +784,9 @@ namespace MiniPomo
         private void StopAll()
         {
             // CancelAsync is accepted because SetupTaskTracker enables WorkerSupportsCancellation.
-            // This does not wait for the worker to stop.
+            // This does not wait for the worker to stop; a paused tracker is woken to check it.
             _bgtasktracker.CancelAsync();
+            _mTracker.ResumePomodoro();
             CustomForContinue(buttPlay);
             InfoContextData.MinuteCounter = 0;
             InfoContextData.SecondCounter = 0;
@@ -810,10 +813,13 @@ namespace MiniPomo
                 _bgtasktracker.CancelAsync();
 
                 // RunWorkerAsync throws InvalidOperationException while the worker is still busy,
-                // so the old run has to finish first. This polls every 50 ms and blocks the UI
-                // thread meanwhile.
+                // so the old run has to finish first. This polls every 50 ms; the worker clears
+                // IsBusy in a completion posted to this thread, so its queue is run meanwhile.
                 while (_bgtasktracker.IsBusy)
+                {
                     Thread.Sleep(50);
+                    Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
+                }
             }
             // Hides a dialog left open by a previous run and clears its answer, so the new run
             // does not pick up a stale choice.

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.Pipes;
 using MiniPomo.Source.ConfigAndPreference;
@@ -40,17 +41,17 @@ namespace MiniPomo
                 {
                     _client = new NamedPipeClientStream("s3rpipe");
 
-                    // Connect without a timeout blocks until the server side of "s3rpipe" is
-                    // listening.
-                    _client.Connect();
+                    // Connect waits at most a second for the server side of "s3rpipe" to listen.
+                    _client.Connect(1000);
                     _client.WriteByte(CLEAN_SHUTDOWN);
                     _client.Close();
                     return;
                 }
                 Evilog.L("We gonna crash! the system is logged and the guy want to shutdown!");
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is TimeoutException)
             {
+                if (_client != null) _client.Dispose();
                 Evilog.L("Cant send pipe shutdown to viproces..");
                 return;
             }

@@ -86,7 +86,8 @@ namespace MiniPomo
         return;
       }
       _mTimer.Start();
-      _secondsRun = 0;
+      // The first Tick counts this to 0, so the countdown starts at its full time.
+      _secondsRun = -1;
       Tick();
     }
 

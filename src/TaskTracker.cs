@@ -267,7 +267,7 @@ namespace MiniPomo
             i++;
             // Wait timeouts add up beyond 100 ms apiece, so a pomodoro lasts at least its set
             // time.
-            if (i > ms / RateRefresh) { break; }
+            if (i > ms / RateRefresh) { return; }
           }
           // else case - pause case
         }//while
@@ -307,9 +307,10 @@ namespace MiniPomo
     {
       lock (_locker)
       {
-        // Loops so a wakeup that leaves the flag still set waits again.
-        while (m_interupted)
-          Monitor.Wait(_locker);
+        // Loops so a wakeup that leaves the flag still set waits again; a cancel ends the wait at
+        // the next tick.
+        while (m_interupted && !IsCancelling())
+          Monitor.Wait(_locker, RateRefresh);
       }
     }//WaitForResume()
 

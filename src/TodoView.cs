@@ -118,13 +118,13 @@ namespace MiniPomo
                 return;
             }
 
-            // Adds only when not already shown, so repeated tracking never duplicates an activity
-            // in the view.
+            // Adds only when not already in the view source, so repeated tracking never duplicates
+            // an activity in the view. The render runs either way, as it skips untracked entries.
             if (CurrViewSource != null && CurrViewSource.All(x => x != _currSelectedActivity))
             {
                 CurrViewSource.Add(_currSelectedActivity);
-                UpdateViewFromData();
             }
+            UpdateViewFromData();
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace MiniPomo
 {
-    public class TripleMessage
+    public class TripleMessage : INotifyPropertyChanged
     {
         private string _message1;
         public string Message1

@@ -92,8 +92,10 @@ namespace MiniPomo.Tests
             Assert.Empty(answer.Asked);
         }
 
-        [Fact]
-        public void StopWhilePausedEndsTheRun()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void StopWhilePausedEndsTheRun(bool resume)
         {
             var tracker = new TaskTracker(new Answer()) { Preference = Short(10) };
             var paused = new ManualResetEvent(false);
@@ -105,9 +107,9 @@ namespace MiniPomo.Tests
             var worker = Run(tracker, new PomoTask { TaskName = "one", PomoLen = 1 }, out var finished);
 
             Assert.True(paused.WaitOne(5000));
-            // What the main window's Stop does.
+            // What the main window's Stop does; without the resume the cancel alone ends the wait.
             worker.CancelAsync();
-            tracker.ResumePomodoro();
+            if (resume) tracker.ResumePomodoro();
 
             Assert.True(finished.WaitOne(5000));
         }

@@ -92,9 +92,10 @@ namespace MiniPomo.Source.WindowsXaml {
             MouseLeftButtonDown += (obj, ev) => { DragMove(); };
             AddClosedHandler();
             AddTrackingDoneHandler();
-            SetupAntiSpew();
+            // The window poller that SetupAntiSpew starts writes through these two at once.
             _logtoDb = new LogsToDatabase();
             _tasklogging = new TaskLogging(_db);
+            SetupAntiSpew();
             _mWidget = new Widget { DataContext = InfoContextData };
             _mWidget.Show();
             var spew = new LogViewSpew();
@@ -220,19 +221,20 @@ namespace MiniPomo.Source.WindowsXaml {
         /// <summary>
         /// Holds the filter list's own lock while clearing and refilling it, so readers that take
         /// the same lock never see a half-rebuilt list. lockTaken makes Exit run only if Enter
-        /// succeeded.
+        /// succeeded, and Exit releases the lock taken even if the config is replaced meanwhile.
         /// </summary>
         public void UpdateFilterList(ObservableCollection<SpewFilter> newlist) {
             bool lockTaken = false;
+            var filterLock = TheFilterList.LockFilterList;
             try {
-                Monitor.Enter(TheFilterList.LockFilterList, ref lockTaken);
+                Monitor.Enter(filterLock, ref lockTaken);
                 TheFilterList.FilterList.Clear();
                 for (int i = 0; i < newlist.Count; i++) {
                     TheFilterList.FilterList.Add(newlist[i]);
                 }
             } finally {
                 if (lockTaken) {
-                    Monitor.Exit(TheFilterList.LockFilterList);
+                    Monitor.Exit(filterLock);
                 }
             }
         }
@@ -630,11 +632,13 @@ namespace MiniPomo.Source.WindowsXaml {
                 newSessionPomoNumber += pomoTask.PomoLen;
             }
             // RunWorkerAsync throws while the worker is still busy, so the old run is cancelled
-            // and waited for in 50 ms steps. This blocks the UI thread until the tracker stops.
+            // and waited for in 50 ms steps. The worker clears IsBusy in a completion posted to
+            // this thread, so the dispatcher's queue is run at each step.
             if (_bgtasktracker.IsBusy) {
                 _bgtasktracker.CancelAsync();
                 while (_bgtasktracker.IsBusy) {
                     Thread.Sleep(50);
+                    Dispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
                 }
             }
             // Hides an open next-task dialog and clears its answer, so the new run can't pick up a
