@@ -138,9 +138,9 @@ namespace MiniPomo
             {
                 // Removals go first, so an activity missing from newList is gone before the
                 // in-common rewrite and the additions run.
-                IEnumerable<PomoActivity> remove_activity = FindRemoveddActivity(original, newList);
-                // The Except query is counted once before the loop because DeleteActivity shrinks
-                // _activityList while the query is still deferred.
+                // The Except query is taken into a list before the loop because DeleteActivity
+                // shrinks _activityList, which a deferred query would read again.
+                IEnumerable<PomoActivity> remove_activity = FindRemoveddActivity(original, newList).ToList();
                 int len = remove_activity.Count();
                 for (int i = 0; i < len; i++)
                     DeleteActivity(remove_activity.ElementAt(i));

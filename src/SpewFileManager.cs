@@ -86,7 +86,7 @@ namespace MiniPomo
             // refresh time every 20*3000 ms = 1 min
             if (((++_counterOfSaving) % 20) == 0)
             {
-                if (IsLocked)
+                if (IsLocked || _oldIsLock)
                     SaveSpewXml(Config);
             }
             // in case another app changed it
@@ -155,7 +155,7 @@ namespace MiniPomo
         public static CryptoStream GetEncCryptoStream(string fname,FileStream stream = null)
         {
             if (stream == null)
-                stream = new FileStream(fname, FileMode.Truncate, FileAccess.Write);
+                stream = new FileStream(fname, FileMode.Create, FileAccess.Write);
 
             using (var des = new DESCryptoServiceProvider())
             {
@@ -473,7 +473,7 @@ namespace MiniPomo
                 MessageBox.Show(String.Format("Sorry. Seriousd is locked. It will unlock in {0:D2} secondes", spanleft.Seconds));
                 return;
             }
-            MessageBox.Show(String.Format("Sorry. Seriousd is locked. It will unlock in {0:D2} hours  and {1:D2} minutes", spanleft.Hours, spanleft.Minutes)); 
+            MessageBox.Show(String.Format("Sorry. Seriousd is locked. It will unlock in {0:D2} hours  and {1:D2} minutes", (int)spanleft.TotalHours, spanleft.Minutes)); 
                
         }
     }

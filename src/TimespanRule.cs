@@ -102,7 +102,7 @@ namespace MiniPomo
             }
             set
             {
-                _execname = value == null ? null : value.ToLower();
+                _execname = value;
             }
         }
 
@@ -117,7 +117,7 @@ namespace MiniPomo
             }
             set
             {
-                _title = value == null ? null : value.ToLower();
+                _title = value;
             }
         }
 
@@ -164,7 +164,7 @@ namespace MiniPomo
 
         /// <summary>
         /// Check if the window match the filter
-        /// Regex must be lower case
+        /// Regex is matched ignoring case
         /// </summary>
         /// <returns>True if the window match the filter, false else</returns>
         public bool IsFilterMatching(string exename, string title)
@@ -175,11 +175,11 @@ namespace MiniPomo
             exename = exename.ToLower();
             title = title.ToLower();
 
-            if ((ExecutableName != null) && (!System.Text.RegularExpressions.Regex.Match(exename,ExecutableName).Success))
+            if ((ExecutableName != null) && (!System.Text.RegularExpressions.Regex.Match(exename,ExecutableName, System.Text.RegularExpressions.RegexOptions.IgnoreCase).Success))
                 return false;
 
 
-            if ((Title != null) && (!System.Text.RegularExpressions.Regex.Match(title, Title).Success))
+            if ((Title != null) && (!System.Text.RegularExpressions.Regex.Match(title, Title, System.Text.RegularExpressions.RegexOptions.IgnoreCase).Success))
                     return false;
 
             return true;

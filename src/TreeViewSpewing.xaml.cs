@@ -73,8 +73,12 @@ namespace MiniPomo
                 {
                     var outerItem = TreeSlacker.SelectedValue as TreeSpewData;
 
+                    // Nothing a rule can target: the old item goes, as its target was just cleared.
                     if (outerItem == null)
+                    {
+                        ((ContextMenu) sender).Items.Clear();
                         return;
+                    }
 
                     exe = outerItem.RootExecName;
                     tit = null;
@@ -200,7 +204,18 @@ namespace MiniPomo
 
             public int GetHashCode(EntryOfTree obj)
             {
-                return Key.GetHashCode();
+                return obj.Key.GetHashCode();
+            }
+
+            // Except and Intersect compare with these, so entries match by their key.
+            public override bool Equals(object obj)
+            {
+                return Equals(this, obj as EntryOfTree);
+            }
+
+            public override int GetHashCode()
+            {
+                return GetHashCode(this);
             }
         }
 
@@ -218,11 +233,9 @@ namespace MiniPomo
                 from child in parent.WinChildEntry
                 select new EntryOfTree(parent, child);
 
-            // Except and Intersect compare with EntryOfTree's default equality, not its
-            // IEqualityComparer methods, because no comparer is passed.
-            IEnumerable<EntryOfTree> elementaryset = ps.Except(ns);
-            // elementaryset is lazy, so Count() and ElementAt(i) re-run the whole query on each
-            // pass; with n entries this costs about n squared evaluations.
+            // The new entries that the shown list lacks, taken into a list before the loop adds to
+            // oldsource.
+            IEnumerable<EntryOfTree> elementaryset = ns.Except(ps).ToList();
             for (var i = 0; i < elementaryset.Count();i ++)
             {
                 EntryOfTree et = elementaryset.ElementAt(i);
@@ -231,12 +244,17 @@ namespace MiniPomo
                 // resolve to whichever comes first.
                 var enume = pwin.Where(x => x.RootExecName == et.Parent.RootExecName);
                 if (enume.Any())
-                    enume.First().WinChildEntry.Add(et.Child); // we dare not direct add to "parent"
+                {
+                    // A parent added whole by an earlier entry already holds this child.
+                    if (enume.First() != et.Parent)
+                        enume.First().WinChildEntry.Add(et.Child); // we dare not direct add to "parent"
+                }
                 else
                     oldsource.Add(et.Parent);
             }
 
-            IEnumerable<EntryOfTree> common = ps.Intersect(ns);
+            // The new entries of those shown, so each shown row takes its new copy.
+            IEnumerable<EntryOfTree> common = ns.Intersect(ps).ToList();
             {
                 for (var i = 0; i < common.Count(); i++)
                 {

@@ -61,9 +61,9 @@ namespace MiniPomo
                 if (WinChildEntry.Any())
                 {
 
-                    // Integer division spreads the value evenly, e.g. 10 over 3 children gives (10
-                    // + 1) / 3 = 3 each, so the sum can differ from value.
-                    var x = (value + 1) / WinChildEntry.Count;
+                    // Integer division spreads the value evenly, e.g. 10 over 3 children gives
+                    // 10 / 3 = 3 each, so the sum can differ from value.
+                    var x = value / WinChildEntry.Count;
                     Evilog.L(Properties.Resources.resTreeWinInfo_cs5_share_of_ + x + Properties.Resources.resTreeWinInfo_cs6_over_ + WinChildEntry.Count
                         + Properties.Resources.resTreeWinInfo_cs7_child_);
                     foreach (var child in WinChildEntry)

@@ -44,7 +44,7 @@ namespace MiniPomo
 
             this.MaxAllowedTime = spewFilter.AllowedTime;
             this.CycleLen = spewFilter.CycleTimeLimit;
-            this.NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.AllowedTime);
+            this.NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.CycleTimeLimit);
         }
 
         public WinInfoSpewArgs(TreeWinInfo win, SpewFilter spewFilter, bool first = true)
@@ -63,7 +63,7 @@ namespace MiniPomo
             this.IsSpewBanActive = win.IsSpewBanActive;
             this.MaxAllowedTime = spewFilter.AllowedTime;
             this.CycleLen = spewFilter.CycleTimeLimit;
-            this.NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.AllowedTime);
+            this.NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.CycleTimeLimit);
         }
 
     }

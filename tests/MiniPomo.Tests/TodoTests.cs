@@ -45,6 +45,15 @@ namespace MiniPomo.Tests
         }
 
         [Fact]
+        public void MergeRemovesEveryActivityMissingFromTheNewList()
+        {
+            var data = new DataActivityModel("<pomo>" + string.Concat(new[] { "1", "2", "3" }.Select(n =>
+                "<activity name=\"A" + n + "\" uid=\"" + new string(n[0], 8) + "-1111-1111-1111-111111111111\" tracked=\"true\" />")) + "</pomo>");
+            data.MergeList(data.ActivityList().Take(1).ToList());
+            Assert.Equal(new[] { "A1" }, data.ActivityList().Select(a => a.ActivityName));
+        }
+
+        [Fact]
         public void UrgentListPutsSelectedTasksFirstAndLeavesOutDeletedOnes()
         {
             var data = new DataActivityModel(Xml);

@@ -61,7 +61,15 @@ namespace MiniPomo.Source.ConfigAndPreference
             LockdownTimer.Elapsed += LockdownTimerOnElapsed;
             LockdownTimer.Enabled = true;
             LockdownTimer.Start();
-            LoadSpewXml();
+            // A missing or unreadable file leaves the empty config, so the class stays usable and
+            // TryToLoadSpew can report it and restore the backup.
+            try
+            {
+                LoadSpewXml();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         protected static void OnLockConfigChanged(LockConfigArgs arg)
@@ -81,7 +89,7 @@ namespace MiniPomo.Source.ConfigAndPreference
         {
             if ((_counterOfSaving = _counterOfSaving + 1) % 20 == 0)
             {
-                if (IsLocked)
+                if (IsLocked || _oldIsLock)
                 {
                     SaveSpewXml(Config);
 
@@ -165,7 +173,7 @@ namespace MiniPomo.Source.ConfigAndPreference
             if (stream == null)
             {
 
-                stream = new FileStream(fname, FileMode.Truncate, FileAccess.Write);
+                stream = new FileStream(fname, FileMode.Create, FileAccess.Write);
             }
             using (var desc = new DESCryptoServiceProvider
             {
@@ -547,7 +555,7 @@ namespace MiniPomo.Source.ConfigAndPreference
             }
             MessageBox.Show(string.Format(
                 "Sorry. Seriousd is locked. It will unlock in {0:D2} hours  and {1:D2} minutes",
-                tp.Hours, tp.Minutes));
+                (int)tp.TotalHours, tp.Minutes));
         }
     }
 }

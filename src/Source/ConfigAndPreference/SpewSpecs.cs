@@ -31,7 +31,7 @@ namespace MiniPomo.Source.ConfigAndPreference
             FocusedTimeInSecond = win.FocusedTimeInSecond;
             MaxAllowedTime = spewFilter.AllowedTime;
             CycleLen = spewFilter.CycleTimeLimit;
-            NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.AllowedTime);
+            NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.CycleTimeLimit);
         }
         public WinInfoSpewArgs(TreeWinInfo win, SpewFilter spewFilter, bool first=true)
         {
@@ -45,7 +45,7 @@ namespace MiniPomo.Source.ConfigAndPreference
             IsSpewBanActive = win.IsSpewBanActive;
             MaxAllowedTime = spewFilter.AllowedTime;
             CycleLen = spewFilter.CycleTimeLimit;
-            NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.AllowedTime);
+            NextCycleStart = win.CycleBeginTime.AddSeconds(spewFilter.CycleTimeLimit);
         }
 
     }

@@ -49,7 +49,7 @@ namespace MiniPomo.Source.DataStructure
 			get { return _execname; }
 			set
 			{
-				_execname = value == null ? null : value.ToLower();
+				_execname = value;
 				OnPropertyChanged("ExecutableName");
 			}
 		}
@@ -62,7 +62,7 @@ namespace MiniPomo.Source.DataStructure
 			}
 			set
 			{
-				_title = value == null ? null : value.ToLower();
+				_title = value;
 				OnPropertyChanged("Title");
 			}
 		}
@@ -125,9 +125,9 @@ namespace MiniPomo.Source.DataStructure
 		}
 
 		/// <summary>
-		/// Patterns are regular expressions, unanchored, so they match anywhere in the name. Both
-		/// sides are lowercased, which makes matching case-insensitive. A null pattern matches
-		/// anything.
+		/// Patterns are regular expressions, unanchored, so they match anywhere in the name. They
+		/// are kept as typed, so escapes such as \D keep their meaning, and matched ignoring case.
+		/// A null pattern matches anything.
 		/// </summary>
 		public Boolean IsFilterMatching(string exename, string title)
 		{
@@ -137,14 +137,14 @@ namespace MiniPomo.Source.DataStructure
 			title = title.ToLower();
 			if (ExecutableName != null)
 			{
-				if (!(Regex.Match(exename, ExecutableName).Success))
+				if (!(Regex.Match(exename, ExecutableName, RegexOptions.IgnoreCase).Success))
 				{
 					return false;
 				}
 			}
 			if (Title != null)
 			{
-				if (!(Regex.Match(title, Title).Success))
+				if (!(Regex.Match(title, Title, RegexOptions.IgnoreCase).Success))
 				{
 					return false;
 				}

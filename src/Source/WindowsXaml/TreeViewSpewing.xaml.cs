@@ -92,8 +92,9 @@ namespace MiniPomo.Source.WindowsXaml
                 }
                 else
                 {
-                    // Nothing is selected that a rule can target, so the menu keeps its previous
-                    // items.
+                    // Nothing is selected that a rule can target, so the old item, whose target
+                    // was just cleared, goes too.
+                    ((ContextMenu) sender).Items.Clear();
                     return;
                 }
             }
