@@ -195,24 +195,21 @@ namespace MiniPomo
                 // NaN rather than an exception.
                 info.PercentUsage = (double)nspew.TotalFocusTime / newlogDataTime.TotalTime;
                 info.RankPos = i;
-                // When the older slice has i or fewer entries, no lookup is made and the entry
-                // stays marked as new.
-                if (i < oldlogDataTime.Count)
+                // The older slice is searched whatever the rank; an entry it lacks stays marked
+                // as new.
+                Tuple<TreeSpewData, int> oldspew = oldlogDataTime.Find(nspew);
+                if (oldspew != null)
                 {
-                    Tuple<TreeSpewData, int> oldspew = oldlogDataTime.Find(nspew);
-                    if (oldspew != null)
-                    {
-                        // A positive value means the entry moved up. Old rank 5 and new rank 2
-                        // give 3.
-                        var rand = oldspew.Item2 - i;
-                        var pctUsage = (double)oldspew.Item1.TotalFocusTime / oldlogDataTime.TotalTime;
-                        info.NewEntry = false;
-                        info.OldPercentUsage = pctUsage;
-                        info.PlaceWon = rand;
-                        // Adding 1 to both shares avoids dividing by a zero old share. New 0.30
-                        // and old 0.20 give 1.30/1.20 - 1 ≈ 0.083.
-                        info.ProgressPrct = ((1 + info.PercentUsage) / (1 + pctUsage)) - 1; 
-                    }
+                    // A positive value means the entry moved up. Old rank 5 and new rank 2
+                    // give 3.
+                    var rand = oldspew.Item2 - i;
+                    var pctUsage = (double)oldspew.Item1.TotalFocusTime / oldlogDataTime.TotalTime;
+                    info.NewEntry = false;
+                    info.OldPercentUsage = pctUsage;
+                    info.PlaceWon = rand;
+                    // Adding 1 to both shares avoids dividing by a zero old share. New 0.30
+                    // and old 0.20 give 1.30/1.20 - 1 ≈ 0.083.
+                    info.ProgressPrct = ((1 + info.PercentUsage) / (1 + pctUsage)) - 1; 
                 }
 
                 possition.Add(info);
@@ -393,6 +390,8 @@ namespace MiniPomo
         private void BackgroundRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.StopAtWork();
+            if (e.Error != null)
+                MessageBox.Show("Cant create report: " + e.Error.Message, "Cant create report", MessageBoxButton.OK);
         }
 
         private void StopAtWork()

@@ -150,9 +150,8 @@ public class PdfGraphDiff
         using (var stream = new MemoryStream())
         {
             Chart.SaveImage(stream, System.Web.UI.DataVisualization.Charting.ChartImageFormat.Png);
-            // GetBuffer returns the whole internal buffer, which can be longer than the written
-            // PNG, with trailing zero bytes.
-            return stream.GetBuffer();
+            // ToArray returns only the written PNG bytes.
+            return stream.ToArray();
         }
     }
 }

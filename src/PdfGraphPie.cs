@@ -121,8 +121,8 @@ public class PdfGraphPie
         using (var stream = new MemoryStream())
         {
             Chart.SaveImage(stream, ChartImageFormat.Png);
-            // The returned buffer may carry trailing bytes beyond the PNG end.
-            return stream.GetBuffer();
+            // ToArray returns only the written PNG bytes.
+            return stream.ToArray();
         }
     }
 }

@@ -44,8 +44,12 @@ namespace MiniPomo
                                                           return;
                                                       }
                                                       // An exception in DoWork leaves Result unreadable,
-                                                      // so a failed query surfaces here when Result is
-                                                      // accessed.
+                                                      // so a failed query is reported instead.
+                                                      if (arg.Error != null)
+                                                      {
+                                                          MessageBox.Show("Cant build the task report: " + arg.Error.Message);
+                                                          return;
+                                                      }
                                                       textBox1.Document =
                                                           (FlowDocument)System.Windows.Markup.XamlReader.Parse((string)arg.Result);
                                                   };

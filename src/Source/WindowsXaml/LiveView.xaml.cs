@@ -134,7 +134,7 @@ public partial class LiveView
         canvas.Children.Add(tb);
         canvas.Children.Add(line);
         // Each drawn element is remembered so ResetOldMarker and DisplayLiveData can remove it
-        // later. Entries are never removed from this list.
+        // later. ResetOldMarker empties this list.
         _oldhighlight.Add(new Tuple<Canvas, TextBlock, Line, DateTime, int>(canvas,tb, line,time,pointindex));
     }
 
@@ -233,6 +233,7 @@ public partial class LiveView
             children.Item1.Children.Remove(children.Item2);
             children.Item1.Children.Remove(children.Item3);
         }
+        _oldhighlight.Clear();
     }
 
     /// <summary>
@@ -255,28 +256,28 @@ public partial class LiveView
         lock (LockList)
         {
             CachedPoint.Add(new (time,type,point));
-        }
 
-        // Points are written in batches once more than WindowMinute (30) are cached. The batch is
-        // copied and the cache cleared before the background thread starts, so new points keep
-        // going into an empty cache while the copy is written.
-        if (CachedPoint.Count > WindowMinute) 
-        {
-            List<Tuple<DateTime, int, double>> doublelist= CachedPoint.DeepClone();;
-            CachedPoint.Clear();
-            // The database write runs on its own thread so the caller is not held up by the SQL
-            // Server Compact insert.
-            var thread = new Thread(() =>
+            // Points are written in batches once more than WindowMinute (30) are cached. The
+            // batch is copied and the cache cleared under the lock before the background thread
+            // starts, so new points keep going into an empty cache while the copy is written.
+            if (CachedPoint.Count > WindowMinute) 
             {
-                    using (var db = new DbLogging(UserStuff.EntityConnectionStringBuilder().ToString()))
-                    {
-                        db.AddRangeOfPoint(doublelist);
-                    }
-                    doublelist.Clear();
+                List<Tuple<DateTime, int, double>> doublelist= CachedPoint.DeepClone();;
+                CachedPoint.Clear();
+                // The database write runs on its own thread so the caller is not held up by the
+                // SQL Server Compact insert.
+                var thread = new Thread(() =>
+                {
+                        using (var db = new DbLogging(UserStuff.EntityConnectionStringBuilder().ToString()))
+                        {
+                            db.AddRangeOfPoint(doublelist);
+                        }
+                        doublelist.Clear();
                
-            });
+                });
 
-            thread.Start();
+                thread.Start();
+            }
         }
     }
     public static bool AddPoint(DateTime time, double point,List<double> RawSerie, AddRangeObservableCollection<KeyValuePair<DateTime, double>> BindSerie, int cat)
@@ -320,9 +321,9 @@ public partial class LiveView
     }
 
     /// <summary>
-    /// This reconciles the bound collection with freshly loaded data by key and value. Entries that
-    /// match exactly are left in place, stale ones are removed and new ones are added, so the chart
-    /// does not redraw from scratch.
+    /// This reconciles the bound collection with freshly loaded data by key and value. Stale
+    /// entries are removed, and the ones that match exactly and the new ones are put back in time
+    /// order.
     /// </summary>
     public static void MergeData(AddRangeObservableCollection<KeyValuePair<DateTime, double>> old, IEnumerable<KeyValuePair<DateTime, double>> newdata, int statAppSwitch)
     {
@@ -335,7 +336,11 @@ public partial class LiveView
         var toremove = olddict.Except(intersect);
         var toAdd = newdict.Except(intersect);
         old.RemoveRange(toremove);
-        old.AddRange(toAdd);
+        // The kept points go back with the new ones in time order, as the new window can start
+        // before the loaded one.
+        var kept = old.ToList();
+        old.Clear();
+        old.AddRange(toAdd.Concat(kept).OrderBy(d => d.Key));
     }
 
     private static Dictionary<DateTime, double> MakeDictionary(IEnumerable<KeyValuePair<DateTime, double>> old)

@@ -371,6 +371,8 @@ namespace MiniPomo.Source.WindowsXaml
         private void BackgroundRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             StopAtWork();
+            if (e.Error != null)
+                MessageBox.Show("Cant create report: " + e.Error.Message, "Cant create report", MessageBoxButton.OK);
         }
 
         private void StopAtWork()

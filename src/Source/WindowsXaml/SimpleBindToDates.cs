@@ -8,7 +8,7 @@ namespace MiniPomo.Source.WindowsXaml
     /// <summary>
     /// A simple class for binding Start Date and End Date of the taskLogging view
     /// </summary>
-	public class SimpleBindToDates
+	public class SimpleBindToDates : INotifyPropertyChanged
 	{
 
         private DateTime _start;

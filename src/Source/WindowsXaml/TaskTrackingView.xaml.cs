@@ -43,6 +43,12 @@ namespace MiniPomo.Source.WindowsXaml
                                                       // only matters if cancellation is added later.
                                                       if (arg.Cancelled)
                                                           return;
+                                                      // A failed query or report leaves no result to read.
+                                                      if (arg.Error != null)
+                                                      {
+                                                          MessageBox.Show("Cant build the task report: " + arg.Error.Message);
+                                                          return;
+                                                      }
 
                                                       // Runs on the UI thread, so the parsed document can
                                                       // be given to the read-only box.

@@ -205,7 +205,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       chtitle.SetBackground(BaseColor.LightGray, 1.5f, 0.4f, 1.5f, 0.6f);
       var pchtitle = new Paragraph();
       pchtitle.Add(chtitle);
-      pchtitle.Alignment = Element.ALIGN_MIDDLE;
+      pchtitle.Alignment = Element.ALIGN_CENTER;
       pchtitle.SpacingBefore = 12;
       pchtitle.SpacingAfter = 12;
       _pdfdocument.Add(pchtitle);
@@ -341,7 +341,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       {
       var e = new Paragraph();
       var s = new PdfGraphPie(_startall, _endall);
-      var mycolor = MyBigFont;
+      var mycolor = new Font(MyBigFont);
       mycolor.Color = BaseColor.LightGray;
 
       // The empty paragraph adds space before the heading.
@@ -398,7 +398,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       var eStart = new Paragraph();
       var chkmain1 = new Chunk("Detailed statistics from ", MyBigFont);
       var chkmain2 = new Chunk(start.ToLongDateString(), MyBigFontDGray);
-      var chknb = new Chunk(" ", MyBigFont); //nb==non breaking
+      var chknb = new Chunk(" to ", MyBigFont);
       var chkmain3 = new Chunk(end.ToLongDateString(), MyBigFontDGray);
 
 
@@ -518,7 +518,7 @@ namespace MiniPomo.Source.Commercial.Pdf
     public void PrintTopTitle(IEnumerable<IGrouping<string, FocusedWindowInfo>> hashbytitle)
       {
       var e = new Paragraph();
-      var mycolor = MyBigFont;
+      var mycolor = new Font(MyBigFont);
       mycolor.Color = BaseColor.LightGray;
 
       AddToDocument(e);
