@@ -221,20 +221,21 @@ namespace MiniPomo.Source.WindowsXaml {
         /// <summary>
         /// Holds the filter list's own lock while clearing and refilling it, so readers that take
         /// the same lock never see a half-rebuilt list. lockTaken makes Exit run only if Enter
-        /// succeeded, and Exit releases the lock taken even if the config is replaced meanwhile.
+        /// succeeded. The config is read once, so the list filled and the lock released belong to
+        /// the config that was locked, even if it is replaced meanwhile.
         /// </summary>
         public void UpdateFilterList(ObservableCollection<SpewFilter> newlist) {
             bool lockTaken = false;
-            var filterLock = TheFilterList.LockFilterList;
+            var filterList = TheFilterList;
             try {
-                Monitor.Enter(filterLock, ref lockTaken);
-                TheFilterList.FilterList.Clear();
+                Monitor.Enter(filterList.LockFilterList, ref lockTaken);
+                filterList.FilterList.Clear();
                 for (int i = 0; i < newlist.Count; i++) {
-                    TheFilterList.FilterList.Add(newlist[i]);
+                    filterList.FilterList.Add(newlist[i]);
                 }
             } finally {
                 if (lockTaken) {
-                    Monitor.Exit(filterLock);
+                    Monitor.Exit(filterList.LockFilterList);
                 }
             }
         }
