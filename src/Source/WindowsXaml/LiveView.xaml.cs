@@ -338,9 +338,8 @@ public partial class LiveView
         old.RemoveRange(toremove);
         // The kept points go back with the new ones in time order, as the new window can start
         // before the loaded one.
-        var kept = old.ToList();
         old.Clear();
-        old.AddRange(toAdd.Concat(kept).OrderBy(d => d.Key));
+        old.AddRange(toAdd.Concat(intersect).OrderBy(d => d.Key));
     }
 
     private static Dictionary<DateTime, double> MakeDictionary(IEnumerable<KeyValuePair<DateTime, double>> old)
