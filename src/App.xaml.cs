@@ -77,7 +77,7 @@ namespace MiniPomo
             }
             catch
             {
-                Evilog.L("CANT CONNECT TO UPDATE URL", 3);
+                Evilog.L("CANT CONNECT TO UPDATE URL", Evilog.ERROR);
             }
         }
     }

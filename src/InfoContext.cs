@@ -100,20 +100,19 @@ namespace MiniPomo
         {
             get
             {
-                // State codes: 1 in progress, 2 small break, 3 long break, 5 canceled. Any other
-                // value, including 0 and 4, shows an empty string.
+                // Any other state, including not started and paused, shows an empty string.
                 switch (CurrState)
                 {
-                    case 1:
+                    case TaskTracker.PomoInProgress:
                         return "In Progress";
                         
-                    case 2:
+                    case TaskTracker.PomoSmallBreak:
                         return "Small Break";
                         
-                    case 3:
+                    case TaskTracker.PomoLongBreak:
                         return "Long Break";
                          
-                    case 5:
+                    case TaskTracker.PomoCanceled:
                         return "Canceled";
                         
                     default: return "";

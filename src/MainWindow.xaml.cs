@@ -509,29 +509,27 @@ namespace MiniPomo
                                                   InfoContextData.TotalPomo = _mTracker.TotalPomo;
                                                   InfoContextData.CurrTask = _mTracker.CurrPomoTask;
                                                   InfoContextData.CurrState = x.PomoState;
-                                                  // Tracker states: 1 work started, 2 short break, 3
-                                                  // long break, 4 ignored, 5 logged as entry type 3.
                                                   switch (x.PomoState)
                                                   {
                                                       default:
                                                           break;
-                                                      case 1:
+                                                      case TaskTracker.PomoInProgress:
                                                           ProcessInProgress(x);
                                                           break;
 
-                                                      case 2:
+                                                      case TaskTracker.PomoSmallBreak:
                                                           ProcessSmallBreak(x);
                                                           break;
 
-                                                      case 3:
+                                                      case TaskTracker.PomoLongBreak:
                                                           ProcessLongBreak(x);
                                                           break;
 
-                                                      case 4:
+                                                      case TaskTracker.PomoInPause:
                                                           break;
 
-                                                      case 5:
-                                                          AddTaskLog(3,_mTracker.CurrPomoTask);
+                                                      case TaskTracker.PomoCanceled:
+                                                          AddTaskLog(LogsEntry.EvtCancel, _mTracker.CurrPomoTask);
                                                           break;
                                                   }
                                               };
@@ -562,7 +560,7 @@ namespace MiniPomo
             StartPauseAnim();
             if(_hiscore!=null)
             _hiscore.PomoTaskCompleted(_mTracker.CurrPomoTask);
-            AddTaskLog(4, _mTracker.CurrPomoTask);
+            AddTaskLog(LogsEntry.EvtPause, _mTracker.CurrPomoTask);
             _workChronoRatio.Pause();
             ShowPauseBallon();
         }
@@ -577,7 +575,7 @@ namespace MiniPomo
 
             if(_hiscore!=null)
                 _hiscore.PomoTaskCompleted(_mTracker.CurrPomoTask);
-            AddTaskLog(4, _mTracker.CurrPomoTask);
+            AddTaskLog(LogsEntry.EvtPause, _mTracker.CurrPomoTask);
             _workChronoRatio.Pause();
             ShowPauseBallon();
         }
@@ -594,7 +592,7 @@ namespace MiniPomo
             if(_hiscore!=null)
             _hiscore.PomoTaskStart();
             
-            AddTaskLog(5, _mTracker.CurrPomoTask);
+            AddTaskLog(LogsEntry.EvtPlay, _mTracker.CurrPomoTask);
             
 
             _workChronoRatio.Resume();
@@ -803,7 +801,7 @@ namespace MiniPomo
             int pomolength = 0;
             foreach (var poto in tasklist)
             {
-                AddTaskLog(2, poto);
+                AddTaskLog(LogsEntry.EvtAdd, poto);
                 // Sums the pomodoro counts of the selected tasks for the session log; tasks of 2
                 // and 3 pomodoros give 5.
                 pomolength += poto.PomoLen;

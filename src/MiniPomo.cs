@@ -89,9 +89,9 @@ public class UserStuff {
         DeleteBoot();
         if (bootatstartup) {
             EnableBoot();
-            Evilog.L("Enable Launch at startup", 2);
+            Evilog.L("Enable Launch at startup", Evilog.WARN);
         } else
-            Evilog.L("Disable Launch at startup", 2);
+            Evilog.L("Disable Launch at startup", Evilog.WARN);
     }
 
 
@@ -116,34 +116,34 @@ public class UserStuff {
             Directory.SetCurrentDirectory(GetSeriousdPath());
 
             if (!Directory.Exists(userdir)) {
-                Evilog.L(Properties.Resources.resUserStuff_cs0_Creating_User_Data_Directory_ + userdir, 2);
+                Evilog.L(Properties.Resources.resUserStuff_cs0_Creating_User_Data_Directory_ + userdir, Evilog.WARN);
                 Directory.CreateDirectory(userdir);
-            } else Evilog.L(Properties.Resources.resUserStuff_cs1_User_Data_Directory_Exsist_ + userdir, 2);
+            } else Evilog.L(Properties.Resources.resUserStuff_cs1_User_Data_Directory_Exsist_ + userdir, Evilog.WARN);
 
             string src = GetSeriousdPath() + Properties.Resources.resUserStuff_cs4_ + ProgParameters.SpewFileNameXml;
 
             string dst = userdir + Properties.Resources.resUserStuff_cs5_ + ProgParameters.SpewFileNameXml;
 
             Evilog.L(Properties.Resources.resUserStuff_cs15_SpewFile_Copy_Src_ + src + Properties.Resources.resUserStuff_cs16_Dst_ + dst,
-                2);
+                Evilog.WARN);
             // An existing user copy is never overwritten, so user edits to the config survive
             // restarts and upgrades.
             if (!File.Exists(dst)) {
                 Evilog.L(Properties.Resources.resUserStuff_cs17_Spew_Config_File_ + dst + Properties.Resources.resUserStuff_cs18_is_not_here_,
-                    2);
+                    Evilog.WARN);
                 if (!File.Exists(src)) {
-                    Evilog.L(Properties.Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + src, 2);
+                    Evilog.L(Properties.Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + src, Evilog.WARN);
                     return;
                 }
                 File.Copy(src, dst);
                 if (!File.Exists(dst)) {
                     Evilog.L(Properties.Resources.resUserStuff_cs20_No_spew_file_copyed_ + src +
-                             Properties.Resources.resUserStuff_cs21_ + dst, 4);
+                             Properties.Resources.resUserStuff_cs21_ + dst, Evilog.FATAL);
                     return;
                 }
             }
             else {
-                Evilog.L(Properties.Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, 2);
+                Evilog.L(Properties.Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, Evilog.WARN);
             }
 
             // The same check-and-copy runs again for the ".bak" companion of the template; both
@@ -151,23 +151,23 @@ public class UserStuff {
             dst += ".bak";
             src += ".bak";
             Evilog.L(Properties.Resources.resUserStuff_cs15_SpewFile_Copy_Src_ + src + Properties.Resources.resUserStuff_cs16_Dst_ + dst,
-                2);
+                Evilog.WARN);
             if (!File.Exists(dst)) {
                 Evilog.L(Properties.Resources.resUserStuff_cs17_Spew_Config_File_ + dst + Properties.Resources.resUserStuff_cs18_is_not_here_,
-                    2);
+                    Evilog.WARN);
                 if (!File.Exists(src)) {
-                    Evilog.L(Properties.Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + src, 2);
+                    Evilog.L(Properties.Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + src, Evilog.WARN);
                     return;
                 }
                 File.Copy(src, dst);
                 if (!File.Exists(dst)) {
                     Evilog.L(Properties.Resources.resUserStuff_cs20_No_spew_file_copyed_ + src + Properties.Resources.resUserStuff_cs21_ +
-                             dst, 4);
+                             dst, Evilog.FATAL);
                     return;
                 }
             }
             else {
-                Evilog.L(Properties.Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, 2);
+                Evilog.L(Properties.Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, Evilog.WARN);
             }
             // Reached only when both the config file and its ".bak" are present, so any early
             // return above leaves _init false and the next call retries the whole setup.
@@ -207,7 +207,7 @@ public class UserStuff {
         lock (Lock) {
             if (!_init) InitUserDir();
             string dbpath = PathToUserDatabase();
-            Evilog.L(Properties.Resources.resUserStuff_cs27_Database_File_ + dbpath, 2);
+            Evilog.L(Properties.Resources.resUserStuff_cs27_Database_File_ + dbpath, Evilog.WARN);
             // Only DataSource is set, so the provider connection string carries just the database
             // file path, for example "Data Source=C:\...\seriousd\db.sdf".
             var builder = new SqlConnectionStringBuilder {
@@ -224,7 +224,7 @@ public class UserStuff {
 
 
             Evilog.L(Properties.Resources.resUserStuff_cs32_Connection_String_ +
-                     entityStringBuilder.ToString(), 2);
+                     entityStringBuilder.ToString(), Evilog.WARN);
 
             return entityStringBuilder;
         }

@@ -57,7 +57,7 @@ namespace MiniPomo
                 var pinfo = itemType.GetProperty(PropertyToEvaluate);
                 // The property must return a boxed int; unboxing any other type throws.
                 int celltype = (int) pinfo.GetValue(target, null);
-                Evilog.L(Properties.Resources.resMyTemplateSelector_cs0_DataTemplate_EntryType_is_ + celltype, 2);
+                Evilog.L(Properties.Resources.resMyTemplateSelector_cs0_DataTemplate_EntryType_is_ + celltype, Evilog.WARN);
                 if (celltype == (int) EntryType.NORMAL)
                 {
                     return NormalTemplate;

@@ -107,10 +107,10 @@ namespace MiniPomo.Source.ConfigAndPreference
             if (bootatstartup)
             {
                 EnableBoot();
-                Evilog.L("Enable Launch at startup", 2);
+                Evilog.L("Enable Launch at startup", Evilog.WARN);
             }
             else
-                Evilog.L("Disable Launch at startup", 2);
+                Evilog.L("Disable Launch at startup", Evilog.WARN);
         }
 
         public static bool IsViProcessHere
@@ -147,21 +147,21 @@ namespace MiniPomo.Source.ConfigAndPreference
 
                 if (!Directory.Exists(localApp))
                 {
-                    Evilog.L(Resources.resUserStuff_cs0_Creating_User_Data_Directory_ + localApp, 2);
+                    Evilog.L(Resources.resUserStuff_cs0_Creating_User_Data_Directory_ + localApp, Evilog.WARN);
                     Directory.CreateDirectory(localApp);
                 }
                 else
-                    Evilog.L(Resources.resUserStuff_cs1_User_Data_Directory_Exsist_ + localApp, 2);
+                    Evilog.L(Resources.resUserStuff_cs1_User_Data_Directory_Exsist_ + localApp, Evilog.WARN);
 
                 var TemplateSpewFile = GetSeriousdPath() + Resources.resUserStuff_cs4_ + ProgParameters.SpewFileNameXml;
                 var SpewFileUser = localApp + Resources.resUserStuff_cs5_ + ProgParameters.SpewFileNameXml;
-                Evilog.L(Resources.resUserStuff_cs15_SpewFile_Copy_Src_ + TemplateSpewFile + Resources.resUserStuff_cs16_Dst_ + SpewFileUser, 2);
+                Evilog.L(Resources.resUserStuff_cs15_SpewFile_Copy_Src_ + TemplateSpewFile + Resources.resUserStuff_cs16_Dst_ + SpewFileUser, Evilog.WARN);
                 if (!File.Exists(SpewFileUser))
                 {
-                    Evilog.L(Resources.resUserStuff_cs17_Spew_Config_File_ + SpewFileUser + Resources.resUserStuff_cs18_is_not_here_, 2);
+                    Evilog.L(Resources.resUserStuff_cs17_Spew_Config_File_ + SpewFileUser + Resources.resUserStuff_cs18_is_not_here_, Evilog.WARN);
                     if (!File.Exists(TemplateSpewFile))
                     {
-                        Evilog.L(Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + TemplateSpewFile, 2);
+                        Evilog.L(Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + TemplateSpewFile, Evilog.WARN);
                         return;
                     }
                     // Copies only when the user file is absent, so existing user settings are
@@ -169,36 +169,36 @@ namespace MiniPomo.Source.ConfigAndPreference
                     File.Copy(TemplateSpewFile, SpewFileUser);
                     if (!File.Exists(SpewFileUser))
                     {
-                        Evilog.L(Resources.resUserStuff_cs20_No_spew_file_copyed_ + TemplateSpewFile + Resources.resUserStuff_cs21_ + SpewFileUser, 4);
+                        Evilog.L(Resources.resUserStuff_cs20_No_spew_file_copyed_ + TemplateSpewFile + Resources.resUserStuff_cs21_ + SpewFileUser, Evilog.FATAL);
                         return;
                     }
                 }
                 else
-                    Evilog.L(Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, 2);
+                    Evilog.L(Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, Evilog.WARN);
 
                 // The same check-and-copy is repeated for the backup file, named by adding ".bak"
                 // to both the template and the user path.
                 SpewFileUser = SpewFileUser + ".bak";
                 TemplateSpewFile = TemplateSpewFile + ".bak";
 
-                Evilog.L(Resources.resUserStuff_cs15_SpewFile_Copy_Src_ + TemplateSpewFile + Resources.resUserStuff_cs16_Dst_ + SpewFileUser, 2);
+                Evilog.L(Resources.resUserStuff_cs15_SpewFile_Copy_Src_ + TemplateSpewFile + Resources.resUserStuff_cs16_Dst_ + SpewFileUser, Evilog.WARN);
                 if (!File.Exists(SpewFileUser))
                 {
-                    Evilog.L(Resources.resUserStuff_cs17_Spew_Config_File_ + SpewFileUser + Resources.resUserStuff_cs18_is_not_here_, 2);
+                    Evilog.L(Resources.resUserStuff_cs17_Spew_Config_File_ + SpewFileUser + Resources.resUserStuff_cs18_is_not_here_, Evilog.WARN);
                     if (!File.Exists(TemplateSpewFile))
                     {
-                        Evilog.L(Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + TemplateSpewFile, 2);
+                        Evilog.L(Resources.resUserStuff_cs19_Cant_find_source_template_for_spew_config_ + TemplateSpewFile, Evilog.WARN);
                         return;
                     }
                     File.Copy(TemplateSpewFile, SpewFileUser);
                     if (!File.Exists(SpewFileUser))
                     {
-                        Evilog.L(Resources.resUserStuff_cs20_No_spew_file_copyed_ + TemplateSpewFile + Resources.resUserStuff_cs21_ + SpewFileUser, 4);
+                        Evilog.L(Resources.resUserStuff_cs20_No_spew_file_copyed_ + TemplateSpewFile + Resources.resUserStuff_cs21_ + SpewFileUser, Evilog.FATAL);
                         return;
                     }
                 }
                 else
-                    Evilog.L(Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, 2);
+                    Evilog.L(Resources.resUserStuff_cs22_SPEW_FILE_IS_ALREADY_THERE_, Evilog.WARN);
 
                 // The todo list starts from the empty template shipped beside the program.
                 var PomoFileUser = localApp + Resources.resUserStuff_cs5_ + ProgParameters.PomodoroNameXml;
@@ -283,7 +283,7 @@ namespace MiniPomo.Source.ConfigAndPreference
 
                 var connection_string = PathToUserDatabase();
 
-                Evilog.L(Resources.resUserStuff_cs27_Database_File_ + connection_string, 2);
+                Evilog.L(Resources.resUserStuff_cs27_Database_File_ + connection_string, Evilog.WARN);
 
                 // The builder quotes the path when needed, e.g. a path containing ';' ends up
                 // inside quotes.

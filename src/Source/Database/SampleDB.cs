@@ -52,7 +52,7 @@ namespace MiniPomo.Source.Database
             }
             catch (OverflowException)
             {
-                Evilog.L("HourToSeconds Overflow hour:" + hour, 2);
+                Evilog.L("HourToSeconds Overflow hour:" + hour, Evilog.WARN);
                 return 0;
             }
         }

@@ -88,7 +88,7 @@ namespace MiniPomo.Source.WindowsXaml
             }
             catch
             {
-                Evilog.L("CANT CONNECT TO UPDATE URL", 3);
+                Evilog.L("CANT CONNECT TO UPDATE URL", Evilog.ERROR);
             }
         }
     }

@@ -380,8 +380,8 @@ namespace MiniPomo.Source.WindowsXaml {
         }
 
         private void SendToTaskLogger(int type, PomoTask taq) {
-            // Only type 5, which is logged when a work period starts, goes to the pomodoro log.
-            if (type == 5) {
+            // Only EvtPlay, which is logged when a work period starts, goes to the pomodoro log.
+            if (type == LogsEntry.EvtPlay) {
                 _tasklogging.PomoLogging(taq);
             }
         }
@@ -401,20 +401,19 @@ namespace MiniPomo.Source.WindowsXaml {
                 InfoContextData.CurrTask = _mTracker.CurrPomoTask;
                 InfoContextData.CurrState = x.PomoState;
 
-                // State 1 starts a work period, 2 a short break and 3 a long break, and 5 only
-                // adds a log entry. Any other state just updates the bound fields.
+                // A cancel only adds a log entry; any other state just updates the bound fields.
                 switch (x.PomoState) {
-                    case 1:
+                    case TaskTracker.PomoInProgress:
                         ProcessInProgress(x);
                         break;
-                    case 2:
+                    case TaskTracker.PomoSmallBreak:
                         ProcessSmallBreak(x);
                         break;
-                    case 3:
+                    case TaskTracker.PomoLongBreak:
                         ProcessLongBreak(x);
                         break;
-                    case 5:
-                        AddTaskLog(3, _mTracker.CurrPomoTask);
+                    case TaskTracker.PomoCanceled:
+                        AddTaskLog(LogsEntry.EvtCancel, _mTracker.CurrPomoTask);
                         break;
                 }
             };
@@ -440,7 +439,7 @@ namespace MiniPomo.Source.WindowsXaml {
             if (_hiscore != null) {
                 _hiscore.PomoTaskCompleted(_mTracker.CurrPomoTask);
             }
-            AddTaskLog(4, _mTracker.CurrPomoTask);
+            AddTaskLog(LogsEntry.EvtPause, _mTracker.CurrPomoTask);
             _workChronoRatio.Pause();
             ShowPauseBallon();
         }
@@ -453,7 +452,7 @@ namespace MiniPomo.Source.WindowsXaml {
             if (_hiscore != null) {
                 _hiscore.PomoTaskCompleted(_mTracker.CurrPomoTask);
             }
-            AddTaskLog(4, _mTracker.CurrPomoTask);
+            AddTaskLog(LogsEntry.EvtPause, _mTracker.CurrPomoTask);
             _workChronoRatio.Pause();
             ShowPauseBallon();
         }
@@ -465,7 +464,7 @@ namespace MiniPomo.Source.WindowsXaml {
             if (_hiscore != null) {
                 _hiscore.PomoTaskStart();
             }
-            AddTaskLog(5, _mTracker.CurrPomoTask);
+            AddTaskLog(LogsEntry.EvtPlay, _mTracker.CurrPomoTask);
             _workChronoRatio.Resume();
             ShowInProgressBallon();
         }
@@ -629,7 +628,7 @@ namespace MiniPomo.Source.WindowsXaml {
             // Each selected task is logged, and its PomoLen is added to the session total. Tasks
             // of 2 and 3 give 5 for SessionStart. An empty selection gives 0.
             foreach (var pomoTask in selected) {
-                AddTaskLog(2, pomoTask);
+                AddTaskLog(LogsEntry.EvtAdd, pomoTask);
                 newSessionPomoNumber += pomoTask.PomoLen;
             }
             // RunWorkerAsync throws while the worker is still busy, so the old run is cancelled

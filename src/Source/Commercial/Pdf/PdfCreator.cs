@@ -159,7 +159,7 @@ namespace MiniPomo.Source.Commercial.Pdf
         if (newpage != null)
           {
           var pagetype = (int)newpage.MyType;
-          Evilog.L(Convert.ToString(pagetype), 2);
+          Evilog.L(Convert.ToString(pagetype), Evilog.WARN);
           GrayMargin();
           continue;
           }
