@@ -159,16 +159,16 @@ namespace MiniPomo
         _score = value;
 
         int placement = ClassifyScore(value);
-        int ab = Math.Abs(placement);
+        int rank = Math.Abs(placement);
         bool newHiScore = false;
-        if (ab != 0)
+        if (rank != 0)
         {
           // A lower placement is better. Because _placement starts at 2600, the first ranking in 1
           // to 3 always counts as a new high score.
-          if (ab < _placement)
+          if (rank < _placement)
           {
             newHiScore = true;
-            _placement = ab;
+            _placement = rank;
           }
         }
 
@@ -243,10 +243,10 @@ namespace MiniPomo
     void _hourlytick_Elapsed(object sender, ElapsedEventArgs e)
     {
       lock (_scorelock)
-      if (_db != null)
-      {
-        _db.AddScore(Score, System.DateTime.Now);
-      }
+        if (_db != null)
+        {
+          _db.AddScore(Score, System.DateTime.Now);
+        }
     }
 
     /// <summary>
@@ -259,24 +259,24 @@ namespace MiniPomo
     {
       lock (_scorelock)
       {
-      // Truncated to whole points, so multiplier 2.7 adds 2 per tick.
-      uint myScore = (uint)(ScoreIncrementalBaseUnit * ScoreMultiplier);
-      Score += myScore;
+        // Truncated to whole points, so multiplier 2.7 adds 2 per tick.
+        uint myScore = (uint)(ScoreIncrementalBaseUnit * ScoreMultiplier);
+        Score += myScore;
 
-      WholeScoreToProgress += myScore;
+        WholeScoreToProgress += myScore;
 
-      Evilog.L(string.Format(Properties.Resources.resHighScore_cs3_HighScore_Multiplier_0_FocusTimeSpanMultiplier_1__bonusEndTask_2_3_,
-                             TaskMultiplier,
-                             FocusTimeSpanMultiplier,
-                             _bonusEndTask,
-                             Score), Evilog.INFO);
-      // The counter increments after the check, so the first tick saves, then every 1000th tick
-      // (about 200 s).
-      if ( _tickcounter % (1000 ) == 0 && _db !=null)
-      {
-        _db.SaveChanges();
-      }
-      ++_tickcounter;
+        Evilog.L(string.Format(Properties.Resources.resHighScore_cs3_HighScore_Multiplier_0_FocusTimeSpanMultiplier_1__bonusEndTask_2_3_,
+                               TaskMultiplier,
+                               FocusTimeSpanMultiplier,
+                               _bonusEndTask,
+                               Score), Evilog.INFO);
+        // The counter increments after the check, so the first tick saves, then every 1000th tick
+        // (about 200 s).
+        if (_tickcounter % 1000 == 0 && _db != null)
+        {
+          _db.SaveChanges();
+        }
+        ++_tickcounter;
       }
     }
 
@@ -336,8 +336,8 @@ namespace MiniPomo
       // Integer division: 1234 gives a bonus of 123.
       lock (_scorelock)
       {
-      ulong bonus = (_score) / 10;
-      Score += bonus;
+        ulong bonus = _score / 10;
+        Score += bonus;
       }
     }
 
@@ -378,9 +378,9 @@ namespace MiniPomo
       set
       {
         _wholeScoreToProgress = value;
-        double levelstep = ((double)value/LevelStep);
+        double levelstep = value / LevelStep;
         Level = (ulong)levelstep;
-        XpProgress = (long)(( ((levelstep) - Level))*100);
+        XpProgress = (long)((levelstep - Level) * 100);
       }
     }
   }

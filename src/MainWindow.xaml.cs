@@ -125,7 +125,7 @@ namespace MiniPomo
             SetupMainView();
             SetupTaskTracker();
             SetupDefaultPreference();
-            SetupBackGroundWorker();
+            SetupPomoTimer();
             AddHandlerTaskEvent();
             AddHandlerTimerEvent();
             SetupDataContext();
@@ -383,7 +383,7 @@ namespace MiniPomo
             _treeviewspewing.Show();
             _bgwindowinfopoller.WorkerSupportsCancellation = false;
             _bgwindowinfopoller.DoWork +=
-                (o, bla) => _nativeHandlerForWindows.FetchWindow();
+                (o, args) => _nativeHandlerForWindows.FetchWindow();
             _bgwindowinfopoller.RunWorkerAsync();
         }
 
@@ -434,7 +434,7 @@ namespace MiniPomo
             this.DataContext = InfoContextData;
             LogsGrid.ItemsSource = DataTaskLog;
         }
-        private void SetupBackGroundWorker()
+        private void SetupPomoTimer()
         {
             _mTimer = new PomoTimer();
         }
@@ -449,7 +449,7 @@ namespace MiniPomo
         {
             _mTracker = new TaskTracker.TaskTracker(this);
             _bgtasktracker.DoWork +=
-                (o, bla) => _mTracker.StartTracking(o, bla);
+                (o, args) => _mTracker.StartTracking(o, args);
             _bgtasktracker.WorkerSupportsCancellation = true;
         }
         private void SetupMainView()
@@ -470,23 +470,23 @@ namespace MiniPomo
             _mPauseballoon.OpeningMilliseconds = 500;
             _mPauseballoon.StayOpenMilliseconds = 5000;
         }
-        public void AddTaskLog(int type, PomoTask taq)
+        public void AddTaskLog(int type, PomoTask task)
         {
-            SendToTaskLogger(type, taq);
+            SendToTaskLogger(type, task);
             DispatchAndWait(() =>
                                 {
-                                    DataTaskLog.Add(LogsEntry.CreateEntry(type, taq));
+                                    DataTaskLog.Add(LogsEntry.CreateEntry(type, task));
                                     // Selecting the last row highlights the newly added entry.
                                     LogsGrid.SelectedIndex = DataTaskLog.Count - 1;
                                 });
         }
 
-        private void SendToTaskLogger(int type, PomoTask taq)
+        private void SendToTaskLogger(int type, PomoTask task)
         {
             // Only type 5 entries, the pomodoro start, reach the task logger. All other types
             // appear in the grid only.
             if(type==5)
-            _tasklogging.PomoLogging(taq);
+            _tasklogging.PomoLogging(task);
         }
 
         private void AddHandlerTimerEvent()
@@ -536,10 +536,10 @@ namespace MiniPomo
             _mTracker.PomoTaskChanged +=
                 (o, task) =>
                     {
-                        PomoTask asequence = task.NewTask;
+                        PomoTask changedTask = task.NewTask;
                         // Saving, the context update and the view refresh happen only when the
                         // data model accepts the changed task.
-                        if (_mData.UpdateTask(asequence))
+                        if (_mData.UpdateTask(changedTask))
                         {
                             _mData.SaveData();
                             UpdateCtxTaskChanged(task);
@@ -799,12 +799,12 @@ namespace MiniPomo
             _mViewcontrol.UpdateDataFromView();
             var tasklist = _mData.GetSelectedTasks();
             int pomolength = 0;
-            foreach (var poto in tasklist)
+            foreach (var pomoTask in tasklist)
             {
-                AddTaskLog(LogsEntry.EvtAdd, poto);
+                AddTaskLog(LogsEntry.EvtAdd, pomoTask);
                 // Sums the pomodoro counts of the selected tasks for the session log; tasks of 2
                 // and 3 pomodoros give 5.
-                pomolength += poto.PomoLen;
+                pomolength += pomoTask.PomoLen;
             }
             if (_bgtasktracker.IsBusy)
             {

@@ -94,8 +94,8 @@ namespace MiniPomo
           Properties.Resources.resPomoActivity_cs4_Tracked_ + Tracked +
           Properties.Resources.resPomoActivity_cs5_n_;
       str =
-        TaskLists.Aggregate(str, (current, taq) => 
-          current + Properties.Resources.resPomoActivity_cs6_t_ + taq + Properties.Resources.resPomoActivity_cs7_n_ );
+        TaskLists.Aggregate(str, (current, task) => 
+          current + Properties.Resources.resPomoActivity_cs6_t_ + task + Properties.Resources.resPomoActivity_cs7_n_ );
       return str;
     } //override ToString()
     #endregion

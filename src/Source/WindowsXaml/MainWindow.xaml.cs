@@ -83,7 +83,7 @@ namespace MiniPomo.Source.WindowsXaml {
             SetupMainView();
             SetupTaskTracker();
             SetupDefaultPreference();
-            SetupBackGroundWorker();
+            SetupPomoTimer();
             AddHandlerTaskEvent();
             AddHandlerTimerEvent();
             SetupDataContext();
@@ -102,9 +102,8 @@ namespace MiniPomo.Source.WindowsXaml {
             spew.Show();
             _tasktrackingview = new TaskTrackingView(_db);
             _tasktrackingview.Show();
-            _userAwayAndSoundWatcher = new UserAwayAndSoundWatcher {};
+            _userAwayAndSoundWatcher = new UserAwayAndSoundWatcher();
             SetupBadBehavior();
-            _bgslackthread = new BackgroundWorker();
             _antislacking = new AntiDaySlack();
             SetupAntiSlackAlarm();
             _hiscore = new HighScore(_db);
@@ -268,7 +267,6 @@ namespace MiniPomo.Source.WindowsXaml {
                         spewpopup = new SpewNotifyWin("NONNNNNNN JE LE CROIS PAS ?!?!?! TU RECOMMENCE A SPEW !!!!!!! T VRAIMENT UNE BRELE !!!");
                     }
                     spewpopup.Show();
-                    spewpopup = null;
                 }));
             };
             _nativeHandlerForWindows = new NativeHandlerForWindows(Dispatcher, _iconCache);
@@ -279,7 +277,7 @@ namespace MiniPomo.Source.WindowsXaml {
                 if (sender == null) {
                     return;
                 }
-                var g_ByProcess_TreeView = sender.CreateTreeView();
+                var byProcessTreeView = sender.CreateTreeView();
                 var shownTreeView = sender.CopyTreeView();
                 // The window poller starts inside the constructor before _hiscore is assigned, so
                 // snapshots can arrive while it is still null.
@@ -290,12 +288,12 @@ namespace MiniPomo.Source.WindowsXaml {
                 Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => {
                     _treeviewspewing.UpdateItemSource(shownTreeView);
                 }));
-                TheSpewMonitor.Monitor(g_ByProcess_TreeView, TheFilterList);
-                _logtoDb.AddSpewTreeToDb(g_ByProcess_TreeView);
+                TheSpewMonitor.Monitor(byProcessTreeView, TheFilterList);
+                _logtoDb.AddSpewTreeToDb(byProcessTreeView);
             };
             _treeviewspewing.Show();
             _bgwindowinfopoller.WorkerSupportsCancellation = false;
-            _bgwindowinfopoller.DoWork += (o, bla) => { _nativeHandlerForWindows.FetchWindow(); };
+            _bgwindowinfopoller.DoWork += (o, args) => { _nativeHandlerForWindows.FetchWindow(); };
             _bgwindowinfopoller.RunWorkerAsync();
         }
 
@@ -336,7 +334,7 @@ namespace MiniPomo.Source.WindowsXaml {
             LogsGrid.ItemsSource = DataTaskLog;
         }
 
-        private void SetupBackGroundWorker() {
+        private void SetupPomoTimer() {
             _mTimer = new PomoTimer();
         }
 
@@ -349,7 +347,7 @@ namespace MiniPomo.Source.WindowsXaml {
 
         private void SetupTaskTracker() {
             _mTracker = new TaskTracker(this);
-            _bgtasktracker.DoWork += (o, bla) => { _mTracker.StartTracking(o, bla); };
+            _bgtasktracker.DoWork += (o, args) => { _mTracker.StartTracking(o, args); };
             _bgtasktracker.WorkerSupportsCancellation = true;
         }
 
@@ -370,19 +368,19 @@ namespace MiniPomo.Source.WindowsXaml {
             _mPauseballoon.StayOpenMilliseconds = 5000;
         }
 
-        public void AddTaskLog(int type, PomoTask taq) {
-            SendToTaskLogger(type, taq);
+        public void AddTaskLog(int type, PomoTask task) {
+            SendToTaskLogger(type, task);
             DispatchAndWait(() => {
-                DataTaskLog.Add(LogsEntry.CreateEntry(type, taq));
+                DataTaskLog.Add(LogsEntry.CreateEntry(type, task));
                 // Selects the newest row, which always exists because it was just added.
                 LogsGrid.SelectedIndex = DataTaskLog.Count - 1;
             });
         }
 
-        private void SendToTaskLogger(int type, PomoTask taq) {
+        private void SendToTaskLogger(int type, PomoTask task) {
             // Only EvtPlay, which is logged when a work period starts, goes to the pomodoro log.
             if (type == LogsEntry.EvtPlay) {
-                _tasklogging.PomoLogging(taq);
+                _tasklogging.PomoLogging(task);
             }
         }
 
@@ -428,7 +426,7 @@ namespace MiniPomo.Source.WindowsXaml {
         }
 
         /// <summary>
-        /// Like a short break, this credits the finished work period to the score, logs type 4 and
+        /// Like a short break, this credits the finished work period to the score, logs EvtPause and
         /// pauses the work ratio.
         /// </summary>
         private void ProcessLongBreak(PomoStateChangedArgs x) {
@@ -474,7 +472,7 @@ namespace MiniPomo.Source.WindowsXaml {
         /// timer threads use it to touch WPF objects and to have that done before they go on.
         /// </summary>
         private void DispatchAndWait(Action fun) {
-            var operation = Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(fun));
+            var operation = Dispatcher.BeginInvoke(DispatcherPriority.Normal, fun);
             operation.Wait();
         }
 
@@ -579,15 +577,11 @@ namespace MiniPomo.Source.WindowsXaml {
         }
 
         private void CustomForInterupt(object sender) {
-            var result = (Style) FindResource("ButtonPauseZune");
-            var target = (Button) sender;
-            target.Style = result;
+            ((Button) sender).Style = (Style) FindResource("ButtonPauseZune");
         }
 
         private void CustomForContinue(object sender) {
-            var result = (Style) FindResource("ButtonPlayZune");
-            var target = (Button) sender;
-            target.Style = result;
+            ((Button) sender).Style = (Style) FindResource("ButtonPlayZune");
         }
 
         private void AppInteruptTracking() {
@@ -652,8 +646,8 @@ namespace MiniPomo.Source.WindowsXaml {
             SendToTaskLogger(newSessionPomoNumber);
         }
 
-        private void SendToTaskLogger(int p) {
-            _tasklogging.SessionStart(p);
+        private void SendToTaskLogger(int sessionPomoNumber) {
+            _tasklogging.SessionStart(sessionPomoNumber);
         }
 
         private void ButtMiniClick(object sender, RoutedEventArgs e) {
@@ -663,7 +657,7 @@ namespace MiniPomo.Source.WindowsXaml {
         private void ButtCloseClick(object sender, RoutedEventArgs e) {
             Close();
         }
-        #region diposing
+        #region disposing
 
         public void Dispose() {
             Dispose(true);
