@@ -81,25 +81,19 @@ namespace MiniPomo
 
         public ObservableCollection<PomoActivity> ActivityList()
         {
-            ObservableCollection<PomoActivity> p;
-
             lock (_locker)
             {
                 // The live collection is returned, not a copy, so callers change it outside the
                 // lock.
-                p = _activityList;
-                return p;
+                return _activityList;
             }
         }
 
         public bool KnowUid(string uid)
         {
-            bool p;
-
             lock (_locker)
             {
-                p = _activityList.Any(o => o.Uid.ToString() == uid);
-                return p;
+                return _activityList.Any(o => o.Uid.ToString() == uid);
             }
         }
 
@@ -140,7 +134,7 @@ namespace MiniPomo
                 // in-common rewrite and the additions run.
                 // The Except query is taken into a list before the loop because DeleteActivity
                 // shrinks _activityList, which a deferred query would read again.
-                IEnumerable<PomoActivity> remove_activity = FindRemoveddActivity(original, newList).ToList();
+                IEnumerable<PomoActivity> remove_activity = FindRemovedActivity(original, newList).ToList();
                 int len = remove_activity.Count();
                 for (int i = 0; i < len; i++)
                     DeleteActivity(remove_activity.ElementAt(i));
@@ -192,7 +186,7 @@ namespace MiniPomo
                 return list_modified.Except(list_original);
         }
 
-        public IEnumerable<PomoActivity> FindRemoveddActivity(IEnumerable<PomoActivity> list_original, IEnumerable<PomoActivity> list_modified)
+        public IEnumerable<PomoActivity> FindRemovedActivity(IEnumerable<PomoActivity> list_original, IEnumerable<PomoActivity> list_modified)
         {
             lock (_locker)
                 return list_original.Except(list_modified);
@@ -254,23 +248,23 @@ namespace MiniPomo
             lock (_locker)
                 return (
                     from act in _activityList
-                    from tasq in act.TaskLists
-                    select new { act, tasq }
-                ).Where(a => a.tasq.Selected == true).Select(a => a.tasq);
+                    from task in act.TaskLists
+                    select new { act, task }
+                ).Where(a => a.task.Selected == true).Select(a => a.task);
         }
 
-        internal bool UpdateTask(PomoTask tasque)
+        internal bool UpdateTask(PomoTask task)
         {
             lock (_locker)
                 for (int i = 0; i < _activityList.Count; i++)
                 {
                     for (int j = 0; j < _activityList[i].TaskLists.Count; j++)
                     {
-                        if (_activityList[i].TaskLists[j].Uid == tasque.Uid)
+                        if (_activityList[i].TaskLists[j].Uid == task.Uid)
                         {
                             // The matching task is replaced whole by the given instance instead of
                             // having its fields copied.
-                            _activityList[i].TaskLists[j] = tasque;
+                            _activityList[i].TaskLists[j] = task;
                             return true;
                         }
                     }
@@ -287,26 +281,26 @@ namespace MiniPomo
                 // throwing, since its default char is never the prefix.
                 var select_all_urgent =
                     from act in _activityList
-                    from tasq in act.TaskLists
-                    select new { act, tasq }
-                    into saq
-                    where (saq.tasq.TaskName.ElementAtOrDefault(0) != PrefixDeletedTask &&
-                           saq.tasq.PriorityNum > 0 &&
-                           saq.tasq.Selected == true)
-                    orderby saq.tasq.PriorityNum
-                    select saq.tasq;
+                    from task in act.TaskLists
+                    select new { act, task }
+                    into pair
+                    where (pair.task.TaskName.ElementAtOrDefault(0) != PrefixDeletedTask &&
+                           pair.task.PriorityNum > 0 &&
+                           pair.task.Selected == true)
+                    orderby pair.task.PriorityNum
+                    select pair.task;
 
                 // Selected tasks with a negative PriorityNum come after the urgent ones, in list
                 // order. Tasks with PriorityNum zero never appear in either query.
                 var select_all_not_under_edit_priority =
                     from act in _activityList
-                    from tasq in act.TaskLists
-                    select new { act, tasq }
-                    into saq
-                    where (saq.tasq.TaskName.ElementAtOrDefault(0) != PrefixDeletedTask &&
-                           saq.tasq.PriorityNum < 0 &&
-                           saq.tasq.Selected == true)
-                    select saq.tasq;
+                    from task in act.TaskLists
+                    select new { act, task }
+                    into pair
+                    where (pair.task.TaskName.ElementAtOrDefault(0) != PrefixDeletedTask &&
+                           pair.task.PriorityNum < 0 &&
+                           pair.task.Selected == true)
+                    select pair.task;
 
 
                 // The queries are deferred, so Count runs each one again. With 7 urgent and 4
@@ -314,11 +308,11 @@ namespace MiniPomo
                 if (
                     (select_all_not_under_edit_priority.Count() + select_all_urgent.Count()) > 10)
                 {
-                    List<PomoTask> lin = new List<PomoTask>();
-                    lin.AddRange(select_all_urgent);
-                    lin.AddRange(select_all_not_under_edit_priority);
+                    List<PomoTask> tasks = new List<PomoTask>();
+                    tasks.AddRange(select_all_urgent);
+                    tasks.AddRange(select_all_not_under_edit_priority);
 
-                    return lin.Take(10);
+                    return tasks.Take(10);
                 }
                 else
                 {
@@ -326,22 +320,22 @@ namespace MiniPomo
                     // urgent and 2 negative, up to 5 of these fill the list to 10.
                     var select_all_waiting_for_it =
                         from act in _activityList
-                        from tasq in act.TaskLists
-                        select new { act, tasq }
-                        into saq
-                        where (saq.tasq.TaskName.ElementAtOrDefault(0) != PrefixDeletedTask &&
-                               saq.tasq.PriorityNum > 0 &&
-                               saq.tasq.Selected == false)
-                        orderby saq.tasq.PriorityNum
-                        select saq.tasq;
+                        from task in act.TaskLists
+                        select new { act, task }
+                        into pair
+                        where (pair.task.TaskName.ElementAtOrDefault(0) != PrefixDeletedTask &&
+                               pair.task.PriorityNum > 0 &&
+                               pair.task.Selected == false)
+                        orderby pair.task.PriorityNum
+                        select pair.task;
 
 
-                    List<PomoTask> lin = new List<PomoTask>();
-                    lin.AddRange(select_all_urgent);
-                    lin.AddRange(select_all_not_under_edit_priority);
-                    lin.AddRange(select_all_waiting_for_it);
+                    List<PomoTask> tasks = new List<PomoTask>();
+                    tasks.AddRange(select_all_urgent);
+                    tasks.AddRange(select_all_not_under_edit_priority);
+                    tasks.AddRange(select_all_waiting_for_it);
 
-                    return lin.Take(10);
+                    return tasks.Take(10);
                 }
 
             }

@@ -17,7 +17,7 @@ namespace MiniPomo
         public void AddSpewTreeToDb(IEnumerable<TreeWinInfo> tree)
         {
             // The context is opened on every call, even when the throttle then skips the write.
-            string connectionString = UserStuff.EntityConnectionStringBuilder().ToString();
+            string connectionString = UserStuff.EntityConnectionStringBuilder();
             using (var db = new DbLogging(connectionString))
             {
                 // The cast truncates, so a write needs at least 16 whole seconds. For example,

@@ -58,22 +58,20 @@ namespace MiniPomo
         /// </summary>
         public void SessionStart(int totalPomoLen)
         {
-            var st = CreateSessionStart(totalPomoLen);
-            _db.AddTaskLogEvent(st);
+            _db.AddTaskLogEvent(CreateSessionStart(totalPomoLen));
         }
 
         public static TaskLogEvent CreateSessionStart(int totalPomoLen)
         {
-            TaskLogEvent st = VirginTaskEvent();
-            st.EventType = EventSessionStart;
-            st.PomoLen = totalPomoLen;
-            return st;
+            TaskLogEvent sessionStart = VirginTaskEvent();
+            sessionStart.EventType = EventSessionStart;
+            sessionStart.PomoLen = totalPomoLen;
+            return sessionStart;
         }
 
         public void PomoLogging(PomoTask task)
         {
-            TaskLogEvent pomoLogging = CreatePomoLogging(task);
-            _db.AddTaskLogEvent(pomoLogging);
+            _db.AddTaskLogEvent(CreatePomoLogging(task));
         }
 
         public static TaskLogEvent CreatePomoLogging(PomoTask task)
@@ -91,16 +89,15 @@ namespace MiniPomo
 
         public void SpewNotify(string exe)
         {
-            TaskLogEvent te = CreateSpewNotify(exe);
-            _db.AddTaskLogEvent(te);
+            _db.AddTaskLogEvent(CreateSpewNotify(exe));
         }
 
         public static TaskLogEvent CreateSpewNotify(string exe)
         {
-            TaskLogEvent te = VirginTaskEvent();
-            te.EventType = EventSpewNotify;
-            te.ExeName = exe;
-            return te;
+            TaskLogEvent spewNotify = VirginTaskEvent();
+            spewNotify.EventType = EventSpewNotify;
+            spewNotify.ExeName = exe;
+            return spewNotify;
         }
 
         #endregion

@@ -31,8 +31,8 @@ namespace MiniPomo
 
                 // Explicit casts of a missing tracked, pomodone, pomolen or selected attribute
                 // throw, while a missing string attribute becomes null.
-                bool flag = (bool)activity.Attribute("tracked");
-                PomoActivity todo = PomoActivity.ConstructTodo(name, uid, flag);
+                bool tracked = (bool)activity.Attribute("tracked");
+                PomoActivity todo = PomoActivity.ConstructTodo(name, uid, tracked);
 
                 foreach (var task in activity.Elements("task"))
                 {

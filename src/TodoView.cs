@@ -105,7 +105,7 @@ namespace MiniPomo
 
             // Hooked to KeyUp, so the run being inspected already contains the typed key,
             // including any paragraph break from Enter.
-            _mTodoBox.KeyUp += TodoBoxPreviewKeyDown;
+            _mTodoBox.KeyUp += TodoBoxKeyUp;
 
             _mTreeView.ItemsSource = _mData.ActivityList();
             _mTreeView.PreviewKeyDown += TreeViewPreviewKeyDown;
@@ -236,7 +236,7 @@ namespace MiniPomo
             };
         }
         
-        private void TodoBoxPreviewKeyDown(object sender, KeyEventArgs e)
+        private void TodoBoxKeyUp(object sender, KeyEventArgs e)
         {
             RealTimeKeyMonitor(ref e);
         }
@@ -348,9 +348,8 @@ namespace MiniPomo
 
             if(IsNewLine(ref run))
             {
-                var newUid = Guid.NewGuid();
                 // It's a copy! set a new uid
-                run.Tag = new InfoTask { UID = newUid };
+                run.Tag = new InfoTask { UID = Guid.NewGuid() };
             }
         }
 
@@ -615,14 +614,14 @@ namespace MiniPomo
 
             foreach (var t in listoftask)
             {
-                var T2 = CreateTaskRunElement(t, doc);
-                var task2 = new Paragraph(T2);
-                var margin = task2.Margin;
+                var taskrun = CreateTaskRunElement(t, doc);
+                var taskpara = new Paragraph(taskrun);
+                var margin = taskpara.Margin;
                 margin.Bottom = 0;
                 margin.Top = 0;
                 margin.Left = 0;
-                task2.Margin = margin;
-                doc.Blocks.Add(task2);
+                taskpara.Margin = margin;
+                doc.Blocks.Add(taskpara);
             }
         }
 
@@ -648,12 +647,12 @@ namespace MiniPomo
         {
             var taskuid = PomoTask.DefaultNumUid();
             var info = taskrun.Tag as InfoTask;
-            var st = false;
+            var selected = false;
             if (info != null)
             {
                 if (info.UID != null)
                     taskuid = info.UID;
-                st = info.Selected;
+                selected = info.Selected;
             }
             else
                 taskuid = Guid.NewGuid();
@@ -686,7 +685,7 @@ namespace MiniPomo
                 PomoDone = pomodone,
                 PomoLen = pomolen,
 
-                Selected = st,
+                Selected = selected,
                 Priority = priority,
                 CreateTime = DateTime.Now,
                 Uid = taskuid
@@ -706,8 +705,7 @@ namespace MiniPomo
                 textRange.Save(memoryStream, DataFormats.Xaml);
                 memoryStream.Position = 0;
                 var sr = new StreamReader(memoryStream);
-                var xamlPackage = sr.ReadToEnd();
-                return xamlPackage;
+                return sr.ReadToEnd();
             }
         }
 

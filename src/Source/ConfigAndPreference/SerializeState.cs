@@ -23,8 +23,8 @@ namespace MiniPomo.Source.ConfigAndPreference
         {
             lock (_locker)
             {
-                var sc = new SharpSerializer( true );
-                sc.Serialize(
+                var serializer = new SharpSerializer( true );
+                serializer.Serialize(
                     new SavedState
                     {
                         Dict = treeWinInfos ,
@@ -40,22 +40,21 @@ namespace MiniPomo.Source.ConfigAndPreference
         {
             lock (_locker)
             {
-                var olddata = new SavedState ();
                     try
                     {
-                        var sc = new SharpSerializer(true);
-                        var stuff = sc.Deserialize(UserStuff.PathToUserSerializeFile()) as SavedState;
+                        var serializer = new SharpSerializer(true);
+                        var state = serializer.Deserialize(UserStuff.PathToUserSerializeFile()) as SavedState;
                         // A state written by EmptyState carries FreshStart, so it is never
                         // restored, however recent it is.
-                        if (stuff !=null && stuff.FreshStart)
+                        if (state !=null && state.FreshStart)
                         {
                             Evilog.L ( "Fresh Start! no reloading of state" );
                             return null;
                         }
                         // A state saved at 12:00 is restored only up to 12:04:59; from 12:05 it is
                         // discarded.
-                        if (DateTime.Now < stuff.TimeOfSerialize.AddMinutes(5)) //dont reload state older than 5 min
-                        return stuff;
+                        if (DateTime.Now < state.TimeOfSerialize.AddMinutes(5)) //dont reload state older than 5 min
+                        return state;
                         Evilog.L("This is an old serialized state ! no need for this!");
                         return null;
                     }

@@ -57,8 +57,8 @@ namespace MiniPomo.Source.ConfigAndPreference
                     {
                         // Only presence matters here; the stored path is never compared with the
                         // current executable location.
-                        var obj = (string)rk.GetValue("seriousd");
-                        if (obj != null)
+                        var runPath = (string)rk.GetValue("seriousd");
+                        if (runPath != null)
                         {
                             bootatstartup = true;
                         }
@@ -218,9 +218,7 @@ namespace MiniPomo.Source.ConfigAndPreference
         public static string PathToUserDatabase()
         {
             InitUserDir();
-            var localApp = LocalAppDir();
-            var dbpathuser = localApp + Resources.resUserStuff_cs23_ + ProgParameters.DatabaseFileName;
-            return dbpathuser;
+            return LocalAppDir() + Resources.resUserStuff_cs23_ + ProgParameters.DatabaseFileName;
         }
 
         /// <summary>
@@ -229,33 +227,25 @@ namespace MiniPomo.Source.ConfigAndPreference
         /// </summary>
         public static string PathToEntityFrameworkDatabase()
         {
-            var localApp = LocalAppDir();
-            var dbpathuser = localApp + Resources.resUserStuff_cs23_ + ProgParameters.DatabaseFileName;
-            return dbpathuser;
+            return LocalAppDir() + Resources.resUserStuff_cs23_ + ProgParameters.DatabaseFileName;
         }
 
         public static string PathToUserSpewFile()
         {
             InitUserDir();
-            var localApp = LocalAppDir();
-            var dbpathuser = localApp + Resources.resUserStuff_cs24_ + ProgParameters.SpewFileNameXml;
-            return dbpathuser;
+            return LocalAppDir() + Resources.resUserStuff_cs24_ + ProgParameters.SpewFileNameXml;
         }
 
         public static string PathToUserSerializeFile()
         {
             InitUserDir();
-            var localApp = LocalAppDir();
-            var ser_path = localApp + @"\SerializeView.bin";
-            return ser_path;
+            return LocalAppDir() + @"\SerializeView.bin";
         }
 
         public static string PathToUserPomoFile()
         {
             InitUserDir();
-            var localApp = LocalAppDir();
-            var dbpomouser = localApp + Resources.resUserStuff_cs25_ + ProgParameters.PomodoroNameXml;
-            return dbpomouser;
+            return LocalAppDir() + Resources.resUserStuff_cs25_ + ProgParameters.PomodoroNameXml;
         }
 
         public static string EntityConnectionStringBuilder()
@@ -267,10 +257,8 @@ namespace MiniPomo.Source.ConfigAndPreference
                 if (!Init)
                     InitUserDir();
 
-                var connection_string = PathToUserDatabase();
-
                 // Plain "Data Source=<path>" form, with no escaping of the path.
-                return "Data Source=" + connection_string;
+                return "Data Source=" + PathToUserDatabase();
             }
         }
 
@@ -281,17 +269,15 @@ namespace MiniPomo.Source.ConfigAndPreference
                 if (!Init)
                     InitUserDir();
 
-                var connection_string = PathToUserDatabase();
+                var dbpath = PathToUserDatabase();
 
-                Evilog.L(Resources.resUserStuff_cs27_Database_File_ + connection_string, Evilog.WARN);
+                Evilog.L(Resources.resUserStuff_cs27_Database_File_ + dbpath, Evilog.WARN);
 
                 // The builder quotes the path when needed, e.g. a path containing ';' ends up
                 // inside quotes.
-                var sqlcnx = new SqlConnectionStringBuilder { DataSource = connection_string };
+                var sqlcnx = new SqlConnectionStringBuilder { DataSource = dbpath };
 
-                var providerString = sqlcnx.ToString();
-
-                return providerString;
+                return sqlcnx.ToString();
             }
         }
 
@@ -320,16 +306,14 @@ namespace MiniPomo.Source.ConfigAndPreference
 
         private static string MyDocumentDir()
         {
-            var myDoc = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            return myDoc;
+            return Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         }
 
         private static string LocalAppDir()
         {
             // Roaming ApplicationData plus a suffix from resources; every user file path is built
             // on this folder.
-            var localApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Resources.resUserStuff_cs33_seriousd_;
-            return localApp;
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Resources.resUserStuff_cs33_seriousd_;
         }
 
         public static double TreeViewRefreshInterval

@@ -17,7 +17,7 @@ namespace MiniPomo.Source.Database
 
     public void AddSpewTreeToDb(System.Collections.Generic.IEnumerable<TreeWinInfo> tree)
     {
-      string connStr = UserStuff.EntityConnectionStringBuilder().ToString();
+      string connStr = UserStuff.EntityConnectionStringBuilder();
       // A new context is opened and disposed on every call, even when nothing is written.
       using (DbLogging cl = new DbLogging(connStr))
       {

@@ -268,7 +268,7 @@ public partial class LiveView
                 // SQL Server Compact insert.
                 var thread = new Thread(() =>
                 {
-                        using (var db = new DbLogging(UserStuff.EntityConnectionStringBuilder().ToString()))
+                        using (var db = new DbLogging(UserStuff.EntityConnectionStringBuilder()))
                         {
                             db.AddRangeOfPoint(doublelist);
                         }

@@ -44,7 +44,7 @@ namespace MiniPomo.Source.WindowsXaml {
         public bool MyFocus = true;
         public InfoContext InfoContextData = new InfoContext();
         public ObservableCollection<LogsEntry> DataTaskLog = new ObservableCollection<LogsEntry>();
-        private readonly DbLogging _db = new DbLogging(UserStuff.EntityConnectionStringBuilder().ToString());
+        private readonly DbLogging _db = new DbLogging(UserStuff.EntityConnectionStringBuilder());
 
         public static SpewConfig TheFilterList;
         public static SpewMonitor TheSpewMonitor = new SpewMonitor();

@@ -8,7 +8,7 @@ namespace MiniPomo.Source.WindowsXaml
         /// One-way converter from an int priority to whatever ColorPriority.PriorityToColor
         /// returns.
         /// </summary>
-        [System.Windows.Data.ValueConversion(typeof(int), typeof(System.Drawing.Brushes))]
+        [System.Windows.Data.ValueConversion(typeof(int), typeof(SolidColorBrush))]
         public class PriorityConverter : System.Windows.Data.IValueConverter
         {
             #region IValueConverter Members

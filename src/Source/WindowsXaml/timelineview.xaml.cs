@@ -233,7 +233,7 @@ if (DateStart.SelectedDate != null) MyTimeLine.SetCurrentDate(DateStart.Selected
                     return;
                 }
                 _lastLoading = args.Date;
-                using (DbLogging readdatabase = new DbLogging(UserStuff.EntityConnectionStringBuilder().ToString()))
+                using (DbLogging readdatabase = new DbLogging(UserStuff.EntityConnectionStringBuilder()))
                 {
                     // The range extends TimeLineWindow + 1 days on each side. With TimeLineWindow
                     // 3 and date the 10th, entries from the 6th to the 14th are read.
