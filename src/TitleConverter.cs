@@ -18,14 +18,12 @@ namespace MiniPomo
             var text = value as string;
             if (text == null)
             {
-                // Clone on a string returns the same instance, so this is the resource text
-                // itself.
-                return Properties.Resources.resTitleConverter_cs0_.Clone();
+                return Properties.Resources.resTitleConverter_cs0_;
             }
 
             if (text.Length == 0)
             {
-                return Properties.Resources.resTitleConverter_cs1_.Clone();
+                return Properties.Resources.resTitleConverter_cs1_;
             }
 
             return value;
@@ -40,12 +38,12 @@ namespace MiniPomo
             var text = value as string;
             if (text == null)
             {
-                return Properties.Resources.resTitleConverter_cs2_.Clone();
+                return Properties.Resources.resTitleConverter_cs2_;
             }
 
             if (text.Length == 0)
             {
-                return Properties.Resources.resTitleConverter_cs3_.Clone();
+                return Properties.Resources.resTitleConverter_cs3_;
             }
             return value;
         }

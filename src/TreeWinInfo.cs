@@ -17,10 +17,10 @@ namespace MiniPomo
         public TreeWinInfo()
         {
         }
-        public TreeWinInfo(string catname, ObservableCollection<FocusedWindowInfo> entrys)
+        public TreeWinInfo(string execName, ObservableCollection<FocusedWindowInfo> entries)
         {
-            RootExecName = catname;
-            WinChildEntry = entrys;
+            RootExecName = execName;
+            WinChildEntry = entries;
             IsSpewBanActive = false;
         }
 
@@ -63,13 +63,13 @@ namespace MiniPomo
 
                     // Integer division spreads the value evenly, e.g. 10 over 3 children gives
                     // 10 / 3 = 3 each, so the sum can differ from value.
-                    var x = value / WinChildEntry.Count;
-                    Evilog.L(Properties.Resources.resTreeWinInfo_cs5_share_of_ + x + Properties.Resources.resTreeWinInfo_cs6_over_ + WinChildEntry.Count
+                    var share = value / WinChildEntry.Count;
+                    Evilog.L(Properties.Resources.resTreeWinInfo_cs5_share_of_ + share + Properties.Resources.resTreeWinInfo_cs6_over_ + WinChildEntry.Count
                         + Properties.Resources.resTreeWinInfo_cs7_child_);
                     foreach (var child in WinChildEntry)
                     {
 
-                        child.SecondSpewedInCurrentCycle = x;
+                        child.SecondSpewedInCurrentCycle = share;
                     }
                 }
             }

@@ -32,7 +32,7 @@ namespace MiniPomo.Tests
             Assert.False(filter.CheckSpewer(60));
             Assert.Equal(0, filter.TimeLeft.TotalSeconds);
             Assert.True(filter.CheckSpewer(61));
-            filter.Speweded();
+            filter.ResetSpewed();
             Assert.Equal(60, filter.TimeLeft.TotalSeconds);
         }
 

@@ -145,13 +145,10 @@ namespace MiniPomo.Source.ConfigAndPreference
         {
             get
             {
-                SpewConfig temp;
                 lock (Locker)
                 {
-                    temp = _config;
+                    return _config;
                 }
-
-                return temp;
             }
             set
             {
@@ -181,15 +178,12 @@ namespace MiniPomo.Source.ConfigAndPreference
                 IV = System.Text.Encoding.ASCII.GetBytes("IV__HERE")
             })
             {
-                CryptoStream cryptostream = new CryptoStream(stream, desc.CreateEncryptor(), CryptoStreamMode.Write);
-
-                return cryptostream;
+                return new CryptoStream(stream, desc.CreateEncryptor(), CryptoStreamMode.Write);
             }
 
         }
         public static StreamReader GetDecCryptoStream(string fname, FileStream stream = null)
         {
-            StreamReader streamreader = null;
             if (stream == null)
             {
                 stream = new FileStream(fname, FileMode.Open, FileAccess.Read);
@@ -202,9 +196,7 @@ namespace MiniPomo.Source.ConfigAndPreference
             })
             {
                 CryptoStream cryptostream = new CryptoStream(stream, desc.CreateDecryptor(), CryptoStreamMode.Read);
-                streamreader = new StreamReader(cryptostream);
-
-                return streamreader;
+                return new StreamReader(cryptostream);
             }
 
 
@@ -535,10 +527,9 @@ namespace MiniPomo.Source.ConfigAndPreference
 
         public static void OnSetupFilterListChanged(SetupFilterListArgs e)
         {
-            SetupFilterListArgs evt = e;
             if (SetupFilterListChanged != null)
             {
-                SetupFilterListChanged(null, evt);
+                SetupFilterListChanged(null, e);
             }
         }
 

@@ -84,7 +84,7 @@ namespace MiniPomo.Source.ConfigAndPreference
 
                 // Deferred query: it is evaluated again on every Any call below, always against
                 // the current filter list.
-                var allowedlist = filterList.Where(f => { return f.Allow; });
+                var allowedlist = filterList.Where(f => f.Allow);
                 foreach (var item in list.ToArray())
                 {
                     // check cycle first, if ti is up, setup a new one from the ground
@@ -99,14 +99,14 @@ namespace MiniPomo.Source.ConfigAndPreference
 
                     if (filter.CheckSpewer(thewininfo.titleWindow.SecondSpewedInCurrentCycle))
                     {
-                        filter.Speweded();
+                        filter.ResetSpewed();
                         // now we have to check the exception! but this time we check every single time, for every window, becasuse the treewin only remember the first one
                         if (!allowedlist.Any(x => x.IsFilterMatching(thewininfo.titleWindow.ProcessName, thewininfo.titleWindow.Title)))
                         {
-                            var rettake = TakeSpewActionForWindows(thewininfo.titleWindow, filter);
+                            var actionResult = TakeSpewActionForWindows(thewininfo.titleWindow, filter);
                             // Returns on a re-notify, so the parent-level pass below is skipped
                             // for this call; a first notify (0) lets the loop go on.
-                            if (rettake == 1) return; // single notify is produced, so lets exit with that
+                            if (actionResult == 1) return; // single notify is produced, so lets exit with that
                         }
                         //exit the cycle for another item
                         continue;
@@ -116,35 +116,35 @@ namespace MiniPomo.Source.ConfigAndPreference
                 }
 
                 // these are the wins which are allowed in the parent level:
-                foreach (var papawindo in winList)
+                foreach (var parentWindow in winList)
                 {
                     // Only a filter whose Title equals resSpewMonitor_cs3_ applies to the whole
                     // application; the executable name is compared without regard to case.
                     var parentList = filterList.Where(f =>
-                        f.ExecutableName.ToLower() == papawindo.RootExecName.ToLower() &&
+                        f.ExecutableName.ToLower() == parentWindow.RootExecName.ToLower() &&
                         f.Title == Properties.Resources.resSpewMonitor_cs3_);
                     if (parentList.Any())
                     {
-                        if (DateTime.Now.Subtract(papawindo.CycleBeginTime).TotalSeconds >
+                        if (DateTime.Now.Subtract(parentWindow.CycleBeginTime).TotalSeconds >
                             parentList.First().CycleTimeLimit)
                         {
-                            SetupNextCycle(papawindo);
+                            SetupNextCycle(parentWindow);
                         }
                         // if up in cycle start notify
-                        if (parentList.First().CheckSpewer(papawindo.SecondSpewedInCurrentCycle))
+                        if (parentList.First().CheckSpewer(parentWindow.SecondSpewedInCurrentCycle))
                         {
                             // The allow check needs both a process match and a Title of exactly
                             // ".*", so an allow rule for one title never covers the whole
                             // application.
-                            if (!allowedlist.Any(x => x.IsFilterMatching(papawindo.RootExecName, null) && x.Title == ".*"))
-                                TakeSpewAction(papawindo, parentList.First());
-                            // Speweded is called even when an allow rule suppressed the notice,
+                            if (!allowedlist.Any(x => x.IsFilterMatching(parentWindow.RootExecName, null) && x.Title == ".*"))
+                                TakeSpewAction(parentWindow, parentList.First());
+                            // ResetSpewed is called even when an allow rule suppressed the notice,
                             // unlike the window pass above, where it also runs first.
-                            parentList.First().Speweded();
+                            parentList.First().ResetSpewed();
                         }
                         else
                         {
-                            papawindo.IsSpewBanActive = false;
+                            parentWindow.IsSpewBanActive = false;
                         }
                     }
                 }

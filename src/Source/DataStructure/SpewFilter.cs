@@ -91,7 +91,7 @@ namespace MiniPomo.Source.DataStructure
 			get { return (int) AllowedSpan.TotalSeconds; }
 			set
 			{
-				AllowedSpan = TimeSpan.FromSeconds((Double) value);
+				AllowedSpan = TimeSpan.FromSeconds(value);
 				OnPropertyChanged("AllowedTime");
 				OnPropertyChanged("AllowedSpan");
 				OnPropertyChanged("TimeLeft");
@@ -113,7 +113,7 @@ namespace MiniPomo.Source.DataStructure
 			get { return (int) CycleTimeSpan.TotalSeconds; }
 			set
 			{
-				CycleTimeSpan = TimeSpan.FromSeconds((Double) value);
+				CycleTimeSpan = TimeSpan.FromSeconds(value);
 				OnPropertyChanged("CycleTimeLimit");
 				OnPropertyChanged("CycleTimeSpan");
 			}
@@ -152,14 +152,14 @@ namespace MiniPomo.Source.DataStructure
 			return true;
 		}
 
-		public void Speweded()
+		public void ResetSpewed()
 		{
 			_spewed = 0;
 		}
 
 		/// <summary>
 		/// Keeps the highest count seen since the last reset, so a smaller count cannot raise
-		/// TimeLeft again; only Speweded restores the full allowance. The result tests the passed
+		/// TimeLeft again; only ResetSpewed restores the full allowance. The result tests the passed
 		/// count, not the stored one, and is true only when strictly over: with AllowedTime 600, a
 		/// count of 600 passes and 601 trips, leaving TimeLeft at -1 second.
 		/// </summary>

@@ -16,10 +16,10 @@ namespace MiniPomo.Source.DataStructure
             var inputstring = value as string;
             if (inputstring != null)
             {
-                TimeSpan datetime;
-                if (TimeSpan.TryParse(inputstring, out datetime))
+                TimeSpan span;
+                if (TimeSpan.TryParse(inputstring, out span))
                 {
-                    if (datetime.TotalSeconds > 1)
+                    if (span.TotalSeconds > 1)
                     {
                         return new ValidationResult(true, null);
                     }
@@ -48,8 +48,8 @@ namespace MiniPomo.Source.DataStructure
     {
         public override ValidationResult Validate(Object value, CultureInfo cultureinfo)
         {
-            string tmp = (string)value;
-            if (tmp != null && tmp.Length > 0)
+            string text = (string)value;
+            if (text != null && text.Length > 0)
             {
                 return new ValidationResult(true, null);
             }
@@ -64,14 +64,14 @@ namespace MiniPomo.Source.DataStructure
     {
         public override ValidationResult Validate(Object value, CultureInfo cultureinfo)
         {
-            var tmp = (string)value;
-            if (tmp != null && tmp.Length > 0)
+            var text = (string)value;
+            if (text != null && text.Length > 0)
             {
                 try
                 {
                     // Initializes and compiles the regular expression
                     // ReSharper disable ObjectCreationAsStatement
-                    new Regex(tmp);
+                    new Regex(text);
                     // ReSharper restore ObjectCreationAsStatement
                     return new ValidationResult(true, null);
                 }
