@@ -83,17 +83,16 @@ namespace MiniPomo.Source.WindowsXaml
         /// picked names are literal text, so they are stored escaped as patterns; a null title
         /// becomes ".*", which matches any title.
         /// </summary>
-        public FilteringSetupWin(string rmenuexe, string str)
+        public FilteringSetupWin(string exeName, string title)
         {
             _initload = true;
             Init();
             lock (TheSpewConfig.LockFilterList)
             {
                 EnableAllField();
-                // Times are in seconds: 3600 allows one hour within a 43200-second (12-hour)
-                // cycle.
-                var sf = new SpewFilter { ExecutableName = Regex.Escape(rmenuexe), AllowedTime = 3600, CycleTimeLimit = 43200, Title = str == null ? ".*" : Regex.Escape(str)};
-                TheSpewConfig.FilterList.Add(sf);
+                // Times are in seconds: one hour allowed within a 12-hour cycle.
+                var filter = new SpewFilter { ExecutableName = Regex.Escape(exeName), AllowedTime = SpewFilter.PerHour, CycleTimeLimit = SpewFilter.PerHalfDay, Title = title == null ? ".*" : Regex.Escape(title)};
+                TheSpewConfig.FilterList.Add(filter);
                 DataGridSetup.SelectedIndex = TheSpewConfig.FilterList.Count - 1;
             }
             // Cleared only after the rule is added, so the prefilled rule is not saved until Apply
@@ -132,11 +131,11 @@ namespace MiniPomo.Source.WindowsXaml
         void ButtonClickAddRow(object sender, RoutedEventArgs e)
         {
             EnableAllField();
-            // Default rule of 300 s allowed per 3600 s cycle, so 5 minutes per hour.
-            var sf = new SpewFilter { ExecutableName = "iexplore", AllowedTime = 300, CycleTimeLimit = 3600, Title = "youtube" };
+            // Default rule of 300 s allowed per one-hour cycle, so 5 minutes per hour.
+            var filter = new SpewFilter { ExecutableName = "iexplore", AllowedTime = 300, CycleTimeLimit = SpewFilter.PerHour, Title = "youtube" };
             lock (TheSpewConfig.LockFilterList)
             {
-                TheSpewConfig.FilterList.Add(sf);
+                TheSpewConfig.FilterList.Add(filter);
                 // Selecting the new last row loads it into the bound edit fields.
                 DataGridSetup.SelectedIndex = TheSpewConfig.FilterList.Count - 1;
             }

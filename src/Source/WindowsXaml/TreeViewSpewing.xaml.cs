@@ -112,8 +112,8 @@ namespace MiniPomo.Source.WindowsXaml
                     SpewManager.NotifyUserIsLocked();
                     return;
                 }
-                var td1 = new FilteringSetupWin(_rmenuexe, _title);
-                td1.ShowDialog();
+                var filterWin = new FilteringSetupWin(_rmenuexe, _title);
+                filterWin.ShowDialog();
             };
             var cmenu = sender as ContextMenu;
             // Items is cleared below; this detaches the handler from the old first item first.
@@ -219,13 +219,13 @@ namespace MiniPomo.Source.WindowsXaml
         }
         public void MergeData(ObservableCollection<TreeWinInfo> oldsource, ObservableCollection<TreeWinInfo> newsource)
         {
-            var ofutureSource =
+            var oldEntries =
                 from parent in oldsource
                 from child in parent.WinChildEntry
                 select new EntryOfTree(parent, child);
-            var oaddSource =
+            var oldParents =
                 from parent in oldsource select parent;
-            var ofSource =
+            var newEntries =
                 from parent in newsource
                 from child in parent.WinChildEntry
                 select new EntryOfTree(parent, child);
@@ -233,43 +233,43 @@ namespace MiniPomo.Source.WindowsXaml
             // Entries are matched by exe name plus window title, so two windows of one exe with
             // the same title count as a single entry. Both lists are taken before oldsource
             // changes: the new entries it lacks, and the new entries of those it has.
-            var exceptOf = ofSource.Except(ofutureSource).ToList();
-            var intersectOf = ofSource.Intersect(ofutureSource).ToList();
+            var addedEntries = newEntries.Except(oldEntries).ToList();
+            var commonEntries = newEntries.Intersect(oldEntries).ToList();
 
-            for (int i = 0; i < exceptOf.Count(); i++)
+            for (int i = 0; i < addedEntries.Count(); i++)
             {
-                EntryOfTree oentry = exceptOf.ElementAt(i);
-                var possParent = 
-                    from eparent in oaddSource
-                    where eparent.RootExecName == oentry.Parent.RootExecName
+                EntryOfTree entry = addedEntries.ElementAt(i);
+                var parents = 
+                    from eparent in oldParents
+                    where eparent.RootExecName == entry.Parent.RootExecName
                     select eparent;
                 // If no parent with this exe exists yet, the whole parent is added, bringing all
                 // its children with it.
-                if (!possParent.Any())
-                    oldsource.Add(oentry.Parent);
-                else if (possParent.First() != oentry.Parent)
-                    possParent.First().WinChildEntry.Add(oentry.Child);
+                if (!parents.Any())
+                    oldsource.Add(entry.Parent);
+                else if (parents.First() != entry.Parent)
+                    parents.First().WinChildEntry.Add(entry.Child);
                 
             }
 
 
             // Entries present in both lists keep their shown row, which takes the new entry's time
             // (so a selected title stays selected), and the parent's total is shown anew.
-            for (int i = 0; i < intersectOf.Count(); i++)
+            for (int i = 0; i < commonEntries.Count(); i++)
             {
-                EntryOfTree oentry = intersectOf.ElementAt(i);
-                var possParent =
+                EntryOfTree entry = commonEntries.ElementAt(i);
+                var parents =
                     from eparent in oldsource
-                    where eparent.RootExecName == oentry.Parent.RootExecName
+                    where eparent.RootExecName == entry.Parent.RootExecName
                     select eparent;
                 // First() throws if no parent with this exe name is found in oldsource.
-                var src = possParent.First();
-                var asubentries = from eachKid in src.WinChildEntry
-                                  where eachKid.Title == oentry.Child.Title
-                                  select eachKid;
-                var oasubentry = asubentries.First();
-                oasubentry.FocusedTimeInSecond = oentry.Child.FocusedTimeInSecond;
-                src.ChildUpdated();
+                var parent = parents.First();
+                var shownEntries = from eachKid in parent.WinChildEntry
+                                   where eachKid.Title == entry.Child.Title
+                                   select eachKid;
+                var shownEntry = shownEntries.First();
+                shownEntry.FocusedTimeInSecond = entry.Child.FocusedTimeInSecond;
+                parent.ChildUpdated();
             }
         }
         #endregion
@@ -277,8 +277,8 @@ namespace MiniPomo.Source.WindowsXaml
         #region On tap buttons
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            var filering = new FilteringSetupWin();
-            filering.ShowDialog();
+            var filterWin = new FilteringSetupWin();
+            filterWin.ShowDialog();
         }
 
         // CLOSING CONTEXT
@@ -301,9 +301,9 @@ namespace MiniPomo.Source.WindowsXaml
 
         private void MenuItem_OnClick(object sender, RoutedEventArgs e)
         {
-            var widget = TreeSlacker.SelectedItem as TreeSpewData;
-            if (widget != null)
-                MessageBox.Show("rule on:" + widget.RootExecName);
+            var selected = TreeSlacker.SelectedItem as TreeSpewData;
+            if (selected != null)
+                MessageBox.Show("rule on:" + selected.RootExecName);
         }
 
         private void buttonlogview_Click_1(object sender, RoutedEventArgs e)
