@@ -57,7 +57,7 @@ namespace MiniPomo
     /// Create a Group By Date
     /// </summary>
     /// <param name="name"></param>
-    /// <param name="type">1 - day, 2 - Week, 3 - Month, 4 - Year</param>
+    /// <param name="type">DateHelper.Daily, Weekly, Monthly or Yearly</param>
     /// <returns></returns>
     public static DateGroupBy Create(string name, int type)
     {
@@ -65,10 +65,10 @@ namespace MiniPomo
       // and returns null, so callers must check.
       switch (type)
       {
-        case 1: return new DateGroupBy(name, type){TotalDay= 1};
-        case 2: return new DateGroupBy(name, type){TotalDay= 7};
-        case 3: return new DateGroupBy(name, type){TotalDay= 31};
-        case 4: return new DateGroupBy(name, type){TotalDay= 365};
+        case DateHelper.Daily: return new DateGroupBy(name, type){TotalDay= 1};
+        case DateHelper.Weekly: return new DateGroupBy(name, type){TotalDay= 7};
+        case DateHelper.Monthly: return new DateGroupBy(name, type){TotalDay= 31};
+        case DateHelper.Yearly: return new DateGroupBy(name, type){TotalDay= 365};
         default:
           Evilog.L("Wrong Type!");
           return null;

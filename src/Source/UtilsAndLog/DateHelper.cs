@@ -28,12 +28,12 @@ namespace MiniPomo.Source.UtilsAndLog
         /// Attention fait la soustraction avec la date
         /// </summary>
         /// <param name="start">La date a transposé</param>
-        /// <param name="ty">ty repsent un int une constante spanType</param>
-        public static DateTime DateOverlap(DateTime start, int ty)
+        /// <param name="spanType">une constante spanType</param>
+        public static DateTime DateOverlap(DateTime start, int spanType)
         {
                       
             Calendar oCalendar=CultureInfo.InvariantCulture.Calendar;
-            switch (ty)
+            switch (spanType)
             {
                 case DateHelper.Daily:
                    return oCalendar.AddDays(start, -1);

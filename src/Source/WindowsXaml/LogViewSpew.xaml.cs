@@ -30,7 +30,7 @@ namespace MiniPomo.Source.WindowsXaml
 
         private DateTime _end;
 
-        private int _typedecoupage;
+        private int _typeofspan;
 
         private readonly BackgroundWorker _background;
 
@@ -86,16 +86,16 @@ namespace MiniPomo.Source.WindowsXaml
                         return;
                     }
 
-                    var pdf = new PdfCreator(PdfFilenameOutput, snapCache,_typedecoupage,_start,_end);
+                    var pdf = new PdfCreator(PdfFilenameOutput, snapCache,_typeofspan,_start,_end);
 
 
-                    var overlap = DateHelper.DateOverlap(_start, _typedecoupage);
+                    var overlap = DateHelper.DateOverlap(_start, _typeofspan);
 
-                    var decoupeTimeSpan = DateHelper.DecoupeTimeSpan(overlap, _end, _typedecoupage);
+                    var decoupeTimeSpan = DateHelper.DecoupeTimeSpan(overlap, _end, _typeofspan);
                     // One step per period plus two. The same Progressor is handed to CreateStat
                     // for each period and to PrintDifference and CollectAndLinkElement.
-                    var sw = new Progressor(decoupeTimeSpan.Count + 2);
-                    sw.ProgressBumpChanged +=
+                    var progress = new Progressor(decoupeTimeSpan.Count + 2);
+                    progress.ProgressBumpChanged +=
                         (sender, args) => ShowProgress(args.Progress*100);
                     // ToList runs CreateStat once per period here, so the queries below reuse the
                     // results instead of querying the database again. It also gives the Count and
@@ -103,9 +103,9 @@ namespace MiniPomo.Source.WindowsXaml
                     var totaldata = decoupeTimeSpan.Select(decoup => new
                     {
                         Decoup = decoup,
-                        Log = DbLogging.CreateStat(decoup.Item1, decoup.Item2, sw, null)
+                        Log = DbLogging.CreateStat(decoup.Item1, decoup.Item2, progress, null)
                     })
-                        .Select(a => new LogDataTime(a.Decoup.Item1, a.Decoup.Item2, _typedecoupage, a.Log))
+                        .Select(a => new LogDataTime(a.Decoup.Item1, a.Decoup.Item2, _typeofspan, a.Log))
                         .ToList();
 
 
@@ -140,9 +140,9 @@ namespace MiniPomo.Source.WindowsXaml
                     // Each comparison pairs a period with the one before it, and Skip(1) drops the
                     // first pair. With periods P0..P3 the list is [P1 vs P0, P2 vs P1, P3 vs P2]
                     // and only the last two are printed.
-                    pdf.PrintDifference(datacomparison.Skip(1).ToList(), sw);
+                    pdf.PrintDifference(datacomparison.Skip(1).ToList(), progress);
 
-                    pdf.CollectAndLinkElement(sw);
+                    pdf.CollectAndLinkElement(progress);
                     pdf.ClosePdf();
 
 
@@ -173,21 +173,21 @@ namespace MiniPomo.Source.WindowsXaml
                 if (i >= newlogDataTime.Count)
                     break;
                 var info = new InfoPlacement();
-                var winfo = newlogDataTime.Data[i];
+                var entry = newlogDataTime.Data[i];
                 info.StartDate = newlogDataTime.Start;
                 info.OldDate = oldlogDataTime.Start;
-                info.SpewData = winfo;
+                info.SpewData = entry;
                 info.NewEntry = true;
-                info.PercentUsage = winfo.TotalFocusTime/newlogDataTime.TotalTime;
+                info.PercentUsage = entry.TotalFocusTime/newlogDataTime.TotalTime;
                 info.RankPos = i;
                 // A program the older period lacks stays marked as new.
-                var oldind = oldlogDataTime.Find(winfo);
-                if (oldind != null)
+                var oldEntry = oldlogDataTime.Find(entry);
+                if (oldEntry != null)
                 {
                     // Positive means the program moved up. It was ranked 5 before and 2 now,
                     // so 3 places were won.
-                    var placewon = (oldind.Item2 - i);
-                    var oldpercent = (oldind.Item1.TotalFocusTime/oldlogDataTime.TotalTime);
+                    var placewon = (oldEntry.Item2 - i);
+                    var oldpercent = (oldEntry.Item1.TotalFocusTime/oldlogDataTime.TotalTime);
                     info.NewEntry = false;
                     info.OldPercentUsage = oldpercent;
                     info.PlaceWon = placewon;
@@ -214,7 +214,7 @@ namespace MiniPomo.Source.WindowsXaml
         private void UpdateUi(DateGroupBy g)
         {
             _groupselected = true;
-            _typedecoupage = g.DecoupeBy;
+            _typeofspan = g.DecoupeBy;
             TxtGroupby.Text = g.Name;
         }
 
@@ -332,19 +332,19 @@ namespace MiniPomo.Source.WindowsXaml
             DateGroupBy datebygroup = null;
             if (ButtonGDaily.IsChecked == true)
             {
-                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), 1);
+                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), DateHelper.Daily);
             }
             else if (ButtonGWeekly.IsChecked == true)
             {
-                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), 2);
+                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), DateHelper.Weekly);
             }
             else if (ButtonGMonthly.IsChecked == true)
             {
-                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), 3);
+                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), DateHelper.Monthly);
             }
             else if (ButtonGYearly.IsChecked == true)
             {
-                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), 4);
+                datebygroup = DateGroupBy.Create(((RadioButton)sender).Content.ToString(), DateHelper.Yearly);
             }
             UpdateUi(datebygroup);
         }
@@ -357,7 +357,7 @@ namespace MiniPomo.Source.WindowsXaml
 
         private void Button2Click(object sender, RoutedEventArgs e)
         {
-            // _start, _end and _typedecoupage are set only by the selection handlers, so both
+            // _start, _end and _typeofspan are set only by the selection handlers, so both
             // selections must have happened first. IsBusy keeps a second run from replacing the
             // shared static file name mid-report.
             if (_groupselected && _dateselected && !_background.IsBusy)

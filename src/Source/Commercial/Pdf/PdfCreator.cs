@@ -71,9 +71,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       var mycache = _iconcache.GetIcon(exename);
       if ((mycache.ReturnMsg != IconCache.CacheReturn.ReturnMessg.Error) && (mycache.Icon != null))
         {
-        byte[] bs = IconCache.CacheIcon(mycache.Icon);
-        Image im = Image.GetInstance(bs);
-        return im;
+        return Image.GetInstance(IconCache.CacheIcon(mycache.Icon));
         }
       return null;
       }
@@ -85,13 +83,13 @@ namespace MiniPomo.Source.Commercial.Pdf
     /// </summary>
     public readonly Rectangle PageSize = new Rectangle(210, 297);
 
-    public PdfCreator(string filename, IconCache iconCache, int typedecoupage, DateTime start, DateTime end)
+    public PdfCreator(string filename, IconCache iconCache, int typeofspan, DateTime start, DateTime end)
       {
       _startall = start;
       _endall = end;
       _iconcache = iconCache;
       _filenameout = filename;
-      _typeofspan = typedecoupage;
+      _typeofspan = typeofspan;
       _listelem = new List<Tuple<IElement, string>>();
       // The document is opened in the constructor, so elements can be added straight away.
       // FileMode.Create replaces any existing file.
@@ -150,12 +148,12 @@ namespace MiniPomo.Source.Commercial.Pdf
       // reaches its end exactly when the queue is drained.
       progressbar.Total = _listelem.Count();
 
-      foreach (var tu in _listelem)
+      foreach (var queued in _listelem)
         {
         progressbar.Bump();
         // StartNewPage markers are never added to the document. They only redraw the gray strip on
         // the page that the preceding NEXTPAGE opened.
-        var newpage = tu.Item1 as StartNewPage;
+        var newpage = queued.Item1 as StartNewPage;
         if (newpage != null)
           {
           var pagetype = (int)newpage.MyType;
@@ -166,26 +164,26 @@ namespace MiniPomo.Source.Commercial.Pdf
         // A description makes the element a link target named by that text. Paragraph is tested
         // before Phrase because Paragraph derives from Phrase. An empty Paragraph or Phrase would
         // make First() throw.
-        if (tu.Item2 != null)
+        if (queued.Item2 != null)
           {
-          var e = tu.Item1;
+          var e = queued.Item1;
           var chunk = e as Chunk;
           var paragraph = e as Paragraph;
           var phrase = e as Phrase;
           if (paragraph != null)
             {
-            paragraph.Chunks.First().SetLocalDestination(tu.Item2);
+            paragraph.Chunks.First().SetLocalDestination(queued.Item2);
             }
           else if (chunk != null)
             {
-            chunk.SetLocalDestination(tu.Item2);
+            chunk.SetLocalDestination(queued.Item2);
             }
           else if (phrase != null)
             {
-            phrase.Chunks.First().SetLocalDestination(tu.Item2);
+            phrase.Chunks.First().SetLocalDestination(queued.Item2);
             }
           }
-        _pdfdocument.Add(tu.Item1);
+        _pdfdocument.Add(queued.Item1);
         }
       }
 
@@ -199,7 +197,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       int templatefirst = 15;
       // Only queued elements with a description appear, in queue order. Identical descriptions
       // give entries that share one destination.
-      var stack = (_listelem.Where(x => x.Item2 != null).Select(x => x.Item2));
+      var descriptions = _listelem.Where(x => x.Item2 != null).Select(x => x.Item2);
       // The padding spaces widen the gray background into a bar.
       var chtitle = new Chunk("                               Table of content                               ", VeryLargeWhiteBold);
       chtitle.SetBackground(BaseColor.LightGray, 1.5f, 0.4f, 1.5f, 0.6f);
@@ -212,7 +210,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       var p = new Paragraph();
       var l = new List(false, 8);
       int i = 1;
-      foreach (var s in stack)
+      foreach (var s in descriptions)
         {
         if (i % templatefirst == 0)
           {
@@ -257,12 +255,11 @@ namespace MiniPomo.Source.Commercial.Pdf
     public void AddPrintHeader(Document doc, string orgname)
       {
       var v = Assembly.GetExecutingAssembly().GetName().Version;
-      var chu = new Chunk($"Seriousd {v.Major}.{v.Minor}", ExtraLargeGrayBold);
+      var title = new Chunk($"Seriousd {v.Major}.{v.Minor}", ExtraLargeGrayBold);
       var p = new Paragraph();
-      p.Add(chu);
+      p.Add(title);
       doc.Add(p);
-      IElement so = FrontInfo(DateTime.Now, _startall, _endall, _typeofspan);
-      doc.Add(so);
+      doc.Add(FrontInfo(DateTime.Now, _startall, _endall, _typeofspan));
       }
 
     private IElement FrontInfo(DateTime now, DateTime startall, DateTime endall, int typeofspan)
@@ -301,8 +298,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       p.Add(c1);
       p.Add(c2);
       p.Add(c3);
-      var par = new Paragraph(p);
-      return par;
+      return new Paragraph(p);
       }
 
     public string PrintDateStr(string headertxt, DateTime start, DateTime end, bool newline = false)
@@ -339,13 +335,11 @@ namespace MiniPomo.Source.Commercial.Pdf
     /// </summary>
     public void PrintTopTotal(IGrouping<string, TreeSpewData>[] hashbyname)
       {
-      var e = new Paragraph();
-      var s = new PdfGraphPie(_startall, _endall);
-      var mycolor = new Font(MyBigFont);
-      mycolor.Color = BaseColor.LightGray;
+      var spacer = new Paragraph();
+      var pie = new PdfGraphPie(_startall, _endall);
 
       // The empty paragraph adds space before the heading.
-      AddToDocument(e);
+      AddToDocument(spacer);
       AddToDocument(PrintPrettyDate("Top 10 Applications Usage", _startall, _endall, true));
 
       var table = new PdfPTable(2);
@@ -353,12 +347,8 @@ namespace MiniPomo.Source.Commercial.Pdf
         {
         string onlyname = exename.Key;
         int totaltime = exename.Sum(x => x.TotalFocusTime);
-        var ti = TimeSpan.FromSeconds(totaltime);
-        // TimeSpan.ToString gives hh:mm:ss with a day prefix past 24 hours. For example, 90061 s
-        // becomes "1.01:01:01".
-        string answer = ti.ToString();
-        s.AddPointToSerie(onlyname, totaltime); //seconds
-        var clmn = new Phrase();
+        pie.AddPointToSerie(onlyname, totaltime); //seconds
+        var nameCell = new Phrase();
         var chunkname = new Chunk(" " + onlyname, MyDefaultFont);
         // Raises the name 1 unit so it sits level with the 5-unit icon.
         chunkname.SetTextRise(1);
@@ -367,16 +357,16 @@ namespace MiniPomo.Source.Commercial.Pdf
           {
           img.ScaleToFit(5, 5);
           // The true flag lets the image adjust the line leading.
-          var ccc = new Chunk(img, 0, 0, true);
-          clmn.Add(ccc);
+          var iconChunk = new Chunk(img, 0, 0, true);
+          nameCell.Add(iconChunk);
           }
-        clmn.Add(chunkname);
-        table.AddCell(clmn);
-        var clm = new Phrase($" {TimeSpan.FromSeconds(totaltime).ToString()}", MyDefaultFontLite);
-        table.AddCell(clm);
+        nameCell.Add(chunkname);
+        table.AddCell(nameCell);
+        var timeCell = new Phrase($" {TimeSpan.FromSeconds(totaltime).ToString()}", MyDefaultFontLite);
+        table.AddCell(timeCell);
         }
         {
-        var topimg = Image.GetInstance(s.PrintMySeries());
+        var topimg = Image.GetInstance(pie.PrintMySeries());
         AddToDocument(table);
         topimg.ScaleToFit((float)(PageSize.Width * 0.74), PageSize.Height / 2);
         topimg.Alignment = Element.ALIGN_CENTER;
@@ -396,36 +386,36 @@ namespace MiniPomo.Source.Commercial.Pdf
       {
       //Summary of days
       var eStart = new Paragraph();
-      var chkmain1 = new Chunk("Detailed statistics from ", MyBigFont);
-      var chkmain2 = new Chunk(start.ToLongDateString(), MyBigFontDGray);
-      var chknb = new Chunk(" to ", MyBigFont);
-      var chkmain3 = new Chunk(end.ToLongDateString(), MyBigFontDGray);
+      var headerText = new Chunk("Detailed statistics from ", MyBigFont);
+      var startText = new Chunk(start.ToLongDateString(), MyBigFontDGray);
+      var toText = new Chunk(" to ", MyBigFont);
+      var endText = new Chunk(end.ToLongDateString(), MyBigFontDGray);
 
 
       var ephraseStart = new Phrase();
-      ephraseStart.Add(chkmain1);
-      ephraseStart.Add(chkmain2);
-      ephraseStart.Add(chknb);
-      ephraseStart.Add(chkmain3);
+      ephraseStart.Add(headerText);
+      ephraseStart.Add(startText);
+      ephraseStart.Add(toText);
+      ephraseStart.Add(endText);
       eStart.Add(ephraseStart);
       eStart.Add(Chunk.Newline);
 
       // The same string is the contents text and the destination name.
       AddToDocument(eStart, PrintDateStr("Detailed statistics ", start, end));
-      foreach (var exename in data)
+      foreach (var app in data)
         {
         var table = new PdfPTable(2);
-        var phraserootname = new Phrase($"{exename.RootExecName} - {(TimeSpan.FromSeconds(exename.TotalFocusTime)).ToString()}",
+        var phraserootname = new Phrase($"{app.RootExecName} - {(TimeSpan.FromSeconds(app.TotalFocusTime)).ToString()}",
                                         MyDefaultFontGray);
         var cellonname = new PdfPCell(phraserootname);
         cellonname.Colspan = 2;
         table.AddCell(cellonname);
-        foreach (var window in exename.WinChildEntry.Take(MaxWindowTitle))
+        foreach (var window in app.WinChildEntry.Take(MaxWindowTitle))
           {
-          var phraetitle = new Phrase(window.Title, MyDefaultFont);
-          var phraetime = new Phrase((TimeSpan.FromSeconds(window.FocusedTimeInSecond)).ToString(), MyDefaultFontLite);
-          table.AddCell(phraetitle);
-          table.AddCell(phraetime);
+          var titlePhrase = new Phrase(window.Title, MyDefaultFont);
+          var timePhrase = new Phrase((TimeSpan.FromSeconds(window.FocusedTimeInSecond)).ToString(), MyDefaultFontLite);
+          table.AddCell(titlePhrase);
+          table.AddCell(timePhrase);
           }
         AddToDocument(table);
         AddToDocument(Chunk.Newline);
@@ -436,48 +426,47 @@ namespace MiniPomo.Source.Commercial.Pdf
     /// Each inner list is one period. Empty lists still advance the bar but produce no page. The
     /// period runs from the first item's OldDate to its StartDate.
     /// </summary>
-    public void PrintDifference(List<List<InfoPlacement>> skip, Progressor progressbar)
+    public void PrintDifference(List<List<InfoPlacement>> periods, Progressor progressbar)
       {
-      progressbar.Total = skip.Count();
-      foreach (var listtopprintpersp in skip)
+      progressbar.Total = periods.Count();
+      foreach (var period in periods)
         {
         progressbar.Bump();
 
-        if (listtopprintpersp.Any())
+        if (period.Any())
           {
-          var chaptarget1 = PrintPrettyDate(
+          var heading = PrintPrettyDate(
                                             "Applications Usage:",
-                                            listtopprintpersp.First()
+                                            period.First()
                                                              .OldDate,
-                                            listtopprintpersp.First()
+                                            period.First()
                                                              .StartDate);
-          AddToDocument(chaptarget1,
+          AddToDocument(heading,
                         PrintDateStr("Applications Usage",
-                                     listtopprintpersp.First()
+                                     period.First()
                                                       .OldDate,
-                                     listtopprintpersp.First()
+                                     period.First()
                                                       .StartDate));
           //PdfGraphDiff
-          var s = new PdfGraphDiff(listtopprintpersp.First().OldDate, listtopprintpersp.First().StartDate);
+          var graph = new PdfGraphDiff(period.First().OldDate, period.First().StartDate);
           var table = new PdfPTable(5);
           table.AddCell(new Phrase("Rank", MyDefaultFont));
           table.AddCell(new Phrase("Application", MyDefaultFont));
           table.AddCell(new Phrase("Usage", MyDefaultFont));
           table.AddCell(new Phrase("Place: +/-", MyDefaultFont));
           table.AddCell(new Phrase("Progress", MyDefaultFont));
-          foreach (var pc in listtopprintpersp)
+          foreach (var placement in period)
             {
-            var nametoprint = pc.SpewData.RootExecName;
-            var rank = new Phrase($"{pc.RankPos}", MyDefaultFontGray);
-            var name = new Phrase(pc.SpewData.RootExecName, MyDefaultFontGray);
+            var nametoprint = placement.SpewData.RootExecName;
+            var rank = new Phrase($"{placement.RankPos}", MyDefaultFontGray);
+            var name = new Phrase(placement.SpewData.RootExecName, MyDefaultFontGray);
             // P1 formats a fraction with the current culture's percent pattern. For example,
             // 0.1234 shows as 12.3 %.
-            var usage = new Phrase($"{pc.PercentUsage:P1}", MyDefaultFontGray);
-            var percentusage = pc.PercentUsage;
-            var placedif = new Phrase($"{pc.PlaceWon}", MyDefaultFontGray);
-            var progressdif = new Phrase($"{pc.ProgressPrct:P1}", MyDefaultFontGray);
+            var usage = new Phrase($"{placement.PercentUsage:P1}", MyDefaultFontGray);
+            var percentusage = placement.PercentUsage;
+            var placedif = new Phrase($"{placement.PlaceWon}", MyDefaultFontGray);
+            var progressdif = new Phrase($"{placement.ProgressPrct:P1}", MyDefaultFontGray);
             var nophrase = new Phrase("NEW ENTRY", MyDefaultFontBlueish);
-            var notneww = new Phrase("***", MyDefaultFontLite);
             table.AddCell(rank);
             table.AddCell(name);
             table.AddCell(usage);
@@ -485,11 +474,11 @@ namespace MiniPomo.Source.Commercial.Pdf
             // A new entry has no earlier rank. Its progress is charted as 0, and both the place
             // and progress columns show NEW ENTRY.
             double progressperc = 0d;
-            if (!pc.NewEntry)
+            if (!placement.NewEntry)
               {
               table.AddCell(placedif);
 
-              progressperc = pc.ProgressPrct;
+              progressperc = placement.ProgressPrct;
               table.AddCell(progressdif);
               }
             else
@@ -497,10 +486,10 @@ namespace MiniPomo.Source.Commercial.Pdf
               table.AddCell(nophrase);
               table.AddCell(nophrase);
               }
-            s.AddPointToSerie(nametoprint, percentusage, nametoprint, progressperc);
+            graph.AddPointToSerie(nametoprint, percentusage, nametoprint, progressperc);
             }
           AddToDocument(table);
-          var topimg = Image.GetInstance(s.PrintMySeries());
+          var topimg = Image.GetInstance(graph.PrintMySeries());
           topimg.ScaleToFit((float)(PageSize.Width * 0.74), PageSize.Height / 2);
           topimg.Alignment = Element.ALIGN_CENTER;
           AddToDocument(topimg);
@@ -512,16 +501,14 @@ namespace MiniPomo.Source.Commercial.Pdf
       }
 
     /// <summary>
-    /// Groups are expected in ranking order; the first 15 are shown. The time is the group's
+    /// Groups are expected in ranking order; the first 15 are shown. The time is the group'graph
     /// total and the icon comes from its first item.
     /// </summary>
     public void PrintTopTitle(IEnumerable<IGrouping<string, FocusedWindowInfo>> hashbytitle)
       {
-      var e = new Paragraph();
-      var mycolor = new Font(MyBigFont);
-      mycolor.Color = BaseColor.LightGray;
+      var spacer = new Paragraph();
 
-      AddToDocument(e);
+      AddToDocument(spacer);
       AddToDocument(PrintPrettyDate("Top 15 Titles ", _startall, _endall, true));
 
       var table = new PdfPTable(2);
@@ -531,20 +518,20 @@ namespace MiniPomo.Source.Commercial.Pdf
         {
         string windowtitle = window.Key;
         int totaltime = window.Sum(x => x.FocusedTimeInSecond);
-        var clmn = new Phrase();
+        var nameCell = new Phrase();
         var chunkname = new Chunk(" " + windowtitle, MyDefaultFont);
         chunkname.SetTextRise(1);
         var img = GetIconByName(window.First().ProcessName);
         if (img != null)
           {
           img.ScaleToFit(5, 5);
-          var ccc = new Chunk(img, 0, 0, true);
-          clmn.Add(ccc);
+          var iconChunk = new Chunk(img, 0, 0, true);
+          nameCell.Add(iconChunk);
           }
-        clmn.Add(chunkname);
-        table.AddCell(clmn);
-        var clm = new Phrase($" {TimeSpan.FromSeconds(totaltime).ToString()}", MyDefaultFontLite);
-        table.AddCell(clm);
+        nameCell.Add(chunkname);
+        table.AddCell(nameCell);
+        var timeCell = new Phrase($" {TimeSpan.FromSeconds(totaltime).ToString()}", MyDefaultFontLite);
+        table.AddCell(timeCell);
         }
 
       AddToDocument(table);
