@@ -28,7 +28,7 @@ namespace MiniPomo
         public void MigrateDb()
         {
         }
-        public DbModelContainer(string s) : base(s)
+        public DbModelContainer(string connectionString) : base(connectionString)
         {
         }
 

@@ -37,7 +37,7 @@ public class PdfGraphDiff
 
     private int _countpoint = 0;
 
-    readonly System.Web.UI.DataVisualization.Charting.ChartArea _chaera;
+    readonly System.Web.UI.DataVisualization.Charting.ChartArea _chartArea;
 
     /// <summary>
     /// Series names come from the long date strings, so Serie1Name and Serie2Name are overwritten
@@ -62,32 +62,32 @@ public class PdfGraphDiff
         // Title is overwritten from TitleWithDate, so changing TitleWithDate after construction
         // has no effect on it.
         Title = string.Format(TitleWithDate, From.ToLongDateString(), To.ToLongDateString());
-        _chaera = new System.Web.UI.DataVisualization.Charting.ChartArea() { Name = "Default", AxisX = { Title = TitleAxisX } };
-        _chaera.AxisX.IsLabelAutoFit = false;
-        _chaera.AxisX.LabelStyle.Angle = 30;
-        _chaera.AxisX.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
-        _chaera.AxisY.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
-        _chaera.AxisX.LabelStyle.Font = new System.Drawing.Font(DefaultFontName, NormFont);
+        _chartArea = new System.Web.UI.DataVisualization.Charting.ChartArea() { Name = "Default", AxisX = { Title = TitleAxisX } };
+        _chartArea.AxisX.IsLabelAutoFit = false;
+        _chartArea.AxisX.LabelStyle.Angle = 30;
+        _chartArea.AxisX.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
+        _chartArea.AxisY.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
+        _chartArea.AxisX.LabelStyle.Font = new System.Drawing.Font(DefaultFontName, NormFont);
         // A scale break collapses large empty gaps on the Y axis so one dominant app does not
         // flatten the others.
-        _chaera.AxisY.ScaleBreakStyle.Enabled = true;
-        _chaera.AxisY.ScaleBreakStyle.BreakLineStyle = System.Web.UI.DataVisualization.Charting.BreakLineStyle.Straight;
-        _chaera.AxisY.ScaleBreakStyle.Spacing = 2;
-        _chaera.AxisY.ScaleBreakStyle.LineWidth = 2;
-        _chaera.AxisY.ScaleBreakStyle.LineColor = System.Drawing.Color.Pink;
-        _chaera.AxisY.ScaleBreakStyle.CollapsibleSpaceThreshold = 25;
-        _chaera.AxisY.ScaleBreakStyle.StartFromZero = System.Web.UI.DataVisualization.Charting.StartFromZero.Auto;
-        _chaera.AxisY.IsLabelAutoFit = false;
-        _chaera.AxisY.IntervalOffset = 2;
+        _chartArea.AxisY.ScaleBreakStyle.Enabled = true;
+        _chartArea.AxisY.ScaleBreakStyle.BreakLineStyle = System.Web.UI.DataVisualization.Charting.BreakLineStyle.Straight;
+        _chartArea.AxisY.ScaleBreakStyle.Spacing = 2;
+        _chartArea.AxisY.ScaleBreakStyle.LineWidth = 2;
+        _chartArea.AxisY.ScaleBreakStyle.LineColor = System.Drawing.Color.Pink;
+        _chartArea.AxisY.ScaleBreakStyle.CollapsibleSpaceThreshold = 25;
+        _chartArea.AxisY.ScaleBreakStyle.StartFromZero = System.Web.UI.DataVisualization.Charting.StartFromZero.Auto;
+        _chartArea.AxisY.IsLabelAutoFit = false;
+        _chartArea.AxisY.IntervalOffset = 2;
         // "P1" formats values as percentages with one decimal, so callers are expected to pass
         // fractions, e.g. 0.253 shows as 25.3%.
-        _chaera.AxisY.LabelStyle.Format = "P1";
-        _chaera.AxisY.LabelStyle.IsStaggered = false;
+        _chartArea.AxisY.LabelStyle.Format = "P1";
+        _chartArea.AxisY.LabelStyle.IsStaggered = false;
 
-        _chaera.AxisX.MajorGrid.LineColor = BarColor4;
-        _chaera.AxisY.MajorGrid.LineColor = BarColor4;
+        _chartArea.AxisX.MajorGrid.LineColor = BarColor4;
+        _chartArea.AxisY.MajorGrid.LineColor = BarColor4;
 
-        _chaera.BackColor = BgColor;
+        _chartArea.BackColor = BgColor;
         var legend = new System.Web.UI.DataVisualization.Charting.Legend();
         legend.Alignment = System.Drawing.StringAlignment.Center;
         legend.LegendStyle = System.Web.UI.DataVisualization.Charting.LegendStyle.Row;
@@ -127,7 +127,7 @@ public class PdfGraphDiff
                         ToPosition = _countpoint + 0.5,
                         ForeColor = System.Drawing.Color.Gray,
                     };
-        _chaera.AxisX.CustomLabels.Add(label);
+        _chartArea.AxisX.CustomLabels.Add(label);
         Ser1.Points.AddXY(_countpoint, data1);
         Ser2.Points.AddXY(_countpoint, data2);
     }
@@ -144,7 +144,7 @@ public class PdfGraphDiff
             Evilog.L("Trying to print a chart with empty point!");
             return null;
         }
-        Chart.ChartAreas.Add(_chaera);
+        Chart.ChartAreas.Add(_chartArea);
         Chart.Series.Add(Ser1);
         Chart.Series.Add(Ser2);
         using (var stream = new MemoryStream())

@@ -18,13 +18,13 @@ public class PdfGraphPie
     public Chart Chart;
     public Series Ser1;
     public Series Ser2;
-    private readonly ChartArea _chaera;
+    private readonly ChartArea _chartArea;
 
     /// <summary>
-    /// The title text and Topcombien are independent; neither limits how many points are added.
+    /// The title text and TopCount are independent; neither limits how many points are added.
     /// </summary>
     public string Title = "TOP 8 ";
-    public int Topcombien = 10;
+    public int TopCount = 10;
 
     public string TitleWithDate = "From {0} To {1}";
 
@@ -64,14 +64,14 @@ public class PdfGraphPie
         Serie1Name = From.ToLongDateString();
         Serie2Name = To.ToLongDateString();
 
-        _chaera = new ChartArea() { Name = "Default" };
-        _chaera.AxisX.IsLabelAutoFit = false;
-        _chaera.AxisX.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
-        _chaera.AxisY.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
-        _chaera.AxisX.LabelStyle.Font = new System.Drawing.Font(DefaultFontName, NormFont);
+        _chartArea = new ChartArea() { Name = "Default" };
+        _chartArea.AxisX.IsLabelAutoFit = false;
+        _chartArea.AxisX.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
+        _chartArea.AxisY.TitleFont = new System.Drawing.Font(DefaultFontName, NormFont);
+        _chartArea.AxisX.LabelStyle.Font = new System.Drawing.Font(DefaultFontName, NormFont);
 
-        _chaera.AxisY.LabelStyle.Format = "P1";
-        _chaera.BackColor = BgColor;
+        _chartArea.AxisY.LabelStyle.Format = "P1";
+        _chartArea.BackColor = BgColor;
         var legend = new Legend();
         legend.Alignment = System.Drawing.StringAlignment.Center;
         legend.LegendStyle = LegendStyle.Row;
@@ -116,7 +116,7 @@ public class PdfGraphPie
             Evilog.L("Trying to print a chart with empty point!");
             return null;
         }
-        Chart.ChartAreas.Add(_chaera);
+        Chart.ChartAreas.Add(_chartArea);
         Chart.Series.Add(Ser1);
         using (var stream = new MemoryStream())
         {

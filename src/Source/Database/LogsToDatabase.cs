@@ -17,9 +17,8 @@ namespace MiniPomo.Source.Database
 
     public void AddSpewTreeToDb(System.Collections.Generic.IEnumerable<TreeWinInfo> tree)
     {
-      string connStr = UserStuff.EntityConnectionStringBuilder();
       // A new context is opened and disposed on every call, even when nothing is written.
-      using (DbLogging cl = new DbLogging(connStr))
+      using (DbLogging db = new DbLogging(UserStuff.EntityConnectionStringBuilder()))
       {
         double timeSinceLast = DateTime.Now.Subtract(LastUpdate).TotalSeconds;
         // At most one write per interval, and calls inside it are dropped. The cast truncates, so
@@ -27,7 +26,7 @@ namespace MiniPomo.Source.Database
         if ((int)timeSinceLast > 15)
         {
           UtilsAndLog.Evilog.L(Resources.resLogsToDatabase_cs0_DATABASE_UPDATE_);
-          cl.AddSpewEntry(Seriousd.StartingTime, tree);
+          db.AddSpewEntry(Seriousd.StartingTime, tree);
           LastUpdate = DateTime.Now;
         }
       }

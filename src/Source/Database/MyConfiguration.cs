@@ -8,12 +8,12 @@ namespace MiniPomo.Source.Database
 {
     public class MyConfiguration : System.Data.Entity.DbConfiguration
     {
-        public MyConfiguration() : base()
+        public MyConfiguration()
             {
             // The invariant name must match the connection's provider name, otherwise Entity
             // Framework finds no provider services for the SQL Server Compact database.
             SetProviderServices("System.Data.SqlServerCe.4.0",
-                        (DbProviderServices)SqlCeProviderServices.Instance);
+                        SqlCeProviderServices.Instance);
             }
     }
 }

@@ -11,11 +11,11 @@ namespace MiniPomo.Source.Database
         public DateTime DayBegin;
         public DateTime DayEnd;
 
-        public RatioDay(double r, DateTime b, DateTime e)
+        public RatioDay(double ratio, DateTime dayBegin, DateTime dayEnd)
         {
-            Ratio = r;
-            DayBegin = b;
-            DayEnd = e;
+            Ratio = ratio;
+            DayBegin = dayBegin;
+            DayEnd = dayEnd;
         }
     }
 }

@@ -56,14 +56,14 @@ namespace MiniPomo.Source.Database
                 return 0;
             }
         }
-        public static FocusedWindowInfo CreateWindowInfo(string exename, string titlename, int focushour, int monitourhour)
+        public static FocusedWindowInfo CreateWindowInfo(string exename, string titlename, int focushour, int monitorhour)
         {
             var winInfo = new FocusedWindowInfo
             {
                 Title = titlename,
                 ProcessName=exename,
                 FocusedTimeInSecond = HourToSeconds(focushour),
-                TotalMonitoringInSeconds = HourToSeconds(monitourhour)
+                TotalMonitoringInSeconds = HourToSeconds(monitorhour)
             };
             return winInfo;
         }
@@ -75,18 +75,18 @@ namespace MiniPomo.Source.Database
         public static IEnumerable<TreeWinInfo> CreateTreeWinInfo(int monitorhour = 2, int focushour = 1, string keywordtitle = "")
         {
             var ret = new ObservableCollection<TreeWinInfo>();
-            var tt1 = new ObservableCollection<FocusedWindowInfo>()
+            var windows1 = new ObservableCollection<FocusedWindowInfo>()
             {
                 CreateWindowInfo(Properties.Resources.resSampleDB_cs5_exec1_, Properties.Resources.resSampleDB_cs6_title1_ + keywordtitle, focushour, monitorhour),
                 CreateWindowInfo(Properties.Resources.resSampleDB_cs7_exec1_, Properties.Resources.resSampleDB_cs8_title2_ + keywordtitle, focushour, monitorhour)
             };
-            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs9_exec1_, tt1));
-            var tt2 = new ObservableCollection<FocusedWindowInfo>()
+            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs9_exec1_, windows1));
+            var windows2 = new ObservableCollection<FocusedWindowInfo>()
             {
                 CreateWindowInfo(Properties.Resources.resSampleDB_cs10_exec2_, Properties.Resources.resSampleDB_cs11_title1_ + keywordtitle, focushour, monitorhour),
                 CreateWindowInfo(Properties.Resources.resSampleDB_cs12_exec2_, Properties.Resources.resSampleDB_cs13_title2_ + keywordtitle, focushour, monitorhour)
             };
-            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs14_exec2_, tt2));
+            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs14_exec2_, windows2));
             return ret;
         }
         /// <summary>
@@ -98,12 +98,12 @@ namespace MiniPomo.Source.Database
             var ret = new ObservableCollection<TreeWinInfo>();
             for (var i = 1; i < num + 1; ++i)
             {
-                var tt2 = new ObservableCollection<FocusedWindowInfo>();
+                var windows = new ObservableCollection<FocusedWindowInfo>();
                 for (var j = 0; j < numtitlewin; ++j)
                 {
-                    tt2.Add(CreateWindowInfo(Properties.Resources.resSampleDB_cs15_exec__ + i, Properties.Resources.resSampleDB_cs16_title_ + (j + 1), i, 2*i));
+                    windows.Add(CreateWindowInfo(Properties.Resources.resSampleDB_cs15_exec__ + i, Properties.Resources.resSampleDB_cs16_title_ + (j + 1), i, 2*i));
                 }
-                ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs21_exec__ + i, tt2));
+                ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs21_exec__ + i, windows));
             }
             return ret;
         }
@@ -114,29 +114,29 @@ namespace MiniPomo.Source.Database
         public static IEnumerable<TreeWinInfo> CreateTreeWinInfo2(int monitorhour = 2, int focushour = 1, string keywordtitle = "")
         {
             var ret = new ObservableCollection<TreeWinInfo>();
-            var tt1 = new ObservableCollection<FocusedWindowInfo>()
+            var windows1 = new ObservableCollection<FocusedWindowInfo>()
             {
                  CreateWindowInfo(Properties.Resources.resSampleDB_cs23_exec1_ + keywordtitle, Properties.Resources.resSampleDB_cs24_title1_ + keywordtitle, focushour, monitorhour),
                  CreateWindowInfo(Properties.Resources.resSampleDB_cs25_exec1_ + keywordtitle, Properties.Resources.resSampleDB_cs26_title2_ + keywordtitle, focushour, monitorhour)
             };
-            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs27_exec1_ + keywordtitle, tt1));
-            var tt2 = new ObservableCollection<FocusedWindowInfo>()
+            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs27_exec1_ + keywordtitle, windows1));
+            var windows2 = new ObservableCollection<FocusedWindowInfo>()
             {
                  CreateWindowInfo(Properties.Resources.resSampleDB_cs28_exec2_ + keywordtitle, Properties.Resources.resSampleDB_cs29_title1_ + keywordtitle, focushour*2, monitorhour*2),
                  CreateWindowInfo(Properties.Resources.resSampleDB_cs30_exec2_ + keywordtitle, Properties.Resources.resSampleDB_cs31_title2_ + keywordtitle, focushour*2, monitorhour*2)
             };
-            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs32_exec2_ + keywordtitle, tt2));
+            ret.Add(new TreeWinInfo(Properties.Resources.resSampleDB_cs32_exec2_ + keywordtitle, windows2));
             return ret;
         }
         /// <summary>
         /// Clears the spew, hourly score and task log tables, then commits them together.
         /// </summary>
-        public static void DeleteDb(DbLogging tmpdb)
+        public static void DeleteDb(DbLogging db)
         {
-            tmpdb.DeleteSpewDb();
-            tmpdb.DeleteHourlyScoreDb();
-            tmpdb.DeleteTasklogDb();
-            tmpdb.SaveChanges();
+            db.DeleteSpewDb();
+            db.DeleteHourlyScoreDb();
+            db.DeleteTasklogDb();
+            db.SaveChanges();
         }
         /// <summary>
         /// Writes ten hourly entries from 10:00 to 19:00; each stored score is the running total,
@@ -164,17 +164,17 @@ namespace MiniPomo.Source.Database
         {
             target.DeleteHourlyScoreDb();
             var now = DateTime.Now;
-            var sevenDaysAgoDate = now.AddDays(-10);
+            var dayDate = now.AddDays(-10);
             var total = 0;
             for (var i = 0; i < 10; ++i)
             {
-                var res = 0;
+                int res;
                 if(i!=5)
-                    res = AddOneDayOfScore(target, sevenDaysAgoDate);
+                    res = AddOneDayOfScore(target, dayDate);
                 else
-                    res = AddOneDayOfScore(target,sevenDaysAgoDate,10);
+                    res = AddOneDayOfScore(target,dayDate,10);
                 total += res;
-                sevenDaysAgoDate = sevenDaysAgoDate.AddDays(1);
+                dayDate = dayDate.AddDays(1);
             }
             return total;
         }
@@ -185,12 +185,12 @@ namespace MiniPomo.Source.Database
         {
             target.DeleteHourlyScoreDb();
             var now = DateTime.Now;
-            var sevenDaysAgoDate = now.AddDays(-6);
+            var dayDate = now.AddDays(-6);
             var total = 0;
             for (var i = 0; i < daytoadd; ++i)
             {
-                AddOneDayOfScore(target, sevenDaysAgoDate, i+1);
-                sevenDaysAgoDate = sevenDaysAgoDate.AddDays(1);
+                AddOneDayOfScore(target, dayDate, i+1);
+                dayDate = dayDate.AddDays(1);
                 total += i + 1;
             }
             return total;
@@ -202,24 +202,24 @@ namespace MiniPomo.Source.Database
         public static void SampleMonthScoring(DbLogging db)
         {
             var now = DateTime.Now;
-            var sevenDaysAgoDate = now.AddDays(-30);
+            var dayDate = now.AddDays(-30);
             for (var i = 0; i < 31; ++i)
             {
-                AddOneDayOfScore(db, sevenDaysAgoDate,i+1);
-                sevenDaysAgoDate = sevenDaysAgoDate.AddDays(1);
+                AddOneDayOfScore(db, dayDate,i+1);
+                dayDate = dayDate.AddDays(1);
             }
         }
         public static void SampleMonthMonitoring(DbLogging db)
         {
             var now = DateTime.Now;
-            var sevenDaysAgoDate = now.AddDays(-30);
+            var dayDate = now.AddDays(-30);
             for (var i = 0; i < 31; ++i)
             {
                 // Day i is stamped i+1 hours past the current time of day and holds 1+i
                 // executables.
-                var firstStamp = sevenDaysAgoDate.AddHours(1+i);
+                var firstStamp = dayDate.AddHours(1+i);
                 db.AddSpewEntry(firstStamp,CreateTreeWinInfoN(1+i, 2), true);
-                sevenDaysAgoDate = sevenDaysAgoDate.AddDays(1);
+                dayDate = dayDate.AddDays(1);
             }
         }
         /// <summary>

@@ -40,9 +40,9 @@ public partial class LiveView
                 {
                     Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() =>
                     {
-                        Highlight(Chart1, args.Pos, (string)args.Name,true,args.Time);
-                        Highlight(Chart2, args.Pos, (string)args.Name, false, args.Time);
-                        Highlight(Chart3, args.Pos, (string)args.Name, false, args.Time);
+                        Highlight(Chart1, args.Pos, args.Name,true,args.Time);
+                        Highlight(Chart2, args.Pos, args.Name, false, args.Time);
+                        Highlight(Chart3, args.Pos, args.Name, false, args.Time);
                     }));
                 }
             }
@@ -107,35 +107,34 @@ public partial class LiveView
         var line = new Line();
         line.Stroke = new SolidColorBrush(Colors.White);
         line.StrokeThickness = 1;
-        DoubleCollection dc = new DoubleCollection();
-        dc.Add(2);
-        dc.Add(4);
-        line.StrokeDashArray = dc;
+        DoubleCollection dashes = new DoubleCollection();
+        dashes.Add(2);
+        dashes.Add(4);
+        line.StrokeDashArray = dashes;
         line.X1 = pointImpacted.X;
         line.X2 = pointImpacted.X;
         line.Y1 = -10;
         line.Y2 = grid.ActualHeight;
-        var tb = new TextBlock();
-        tb.Text = program;
-        tb.Foreground = new SolidColorBrush(Colors.White);
-        var p = grid.Parent;
-        tb.SetValue(Canvas.LeftProperty, line.X1 + 5);
+        var label = new TextBlock();
+        label.Text = program;
+        label.Foreground = new SolidColorBrush(Colors.White);
+        label.SetValue(Canvas.LeftProperty, line.X1 + 5);
 
-                    double tbtop = line.Y1 - 10;
-                    if (tbtop < 0) tbtop=0;
+        double labelTop = line.Y1 - 10;
+        if (labelTop < 0) labelTop = 0;
 
-                    // Labels cycle through six vertical slots 20 px apart, so names of programs
-                    // started close together do not sit on top of each other.
-                    _counterpos++;
-                    var modulo = _counterpos % 6;
-                    tbtop += (modulo)*20;
-        
-        tb.SetValue(Canvas.TopProperty, tbtop);
-        canvas.Children.Add(tb);
+        // Labels cycle through six vertical slots 20 px apart, so names of programs
+        // started close together do not sit on top of each other.
+        _counterpos++;
+        var modulo = _counterpos % 6;
+        labelTop += modulo * 20;
+
+        label.SetValue(Canvas.TopProperty, labelTop);
+        canvas.Children.Add(label);
         canvas.Children.Add(line);
         // Each drawn element is remembered so ResetOldMarker and DisplayLiveData can remove it
         // later. ResetOldMarker empties this list.
-        _oldhighlight.Add(new Tuple<Canvas, TextBlock, Line, DateTime, int>(canvas,tb, line,time,pointindex));
+        _oldhighlight.Add(new Tuple<Canvas, TextBlock, Line, DateTime, int>(canvas,label, line,time,pointindex));
     }
 
     /// <summary>
@@ -177,13 +176,13 @@ public partial class LiveView
                         .Where(x => x.Time > time.AddMinutes(-WindowMinute) && x.Time < time.AddMinutes(WindowMinute));
             }
 
-            var list1 = new List<KeyValuePair<DateTime, double>>();
-            var list2 = new List<KeyValuePair<DateTime, double>>();
-            var list3 = new List<KeyValuePair<DateTime, double>>();
-            var list4 = new List<KeyValuePair<DateTime, double>>();
-            var list5 = new List<KeyValuePair<DateTime, double>>();
-            var list7 = new List<KeyValuePair<DateTime, double>>();
-            var list6 = new List<KeyValuePair<DateTime, double>>();
+            var appSwitch = new List<KeyValuePair<DateTime, double>>();
+            var keyboardRest = new List<KeyValuePair<DateTime, double>>();
+            var mouseRest = new List<KeyValuePair<DateTime, double>>();
+            var keyboardMouse = new List<KeyValuePair<DateTime, double>>();
+            var corrKbdMouse = new List<KeyValuePair<DateTime, double>>();
+            var corrKbd = new List<KeyValuePair<DateTime, double>>();
+            var corrMouse = new List<KeyValuePair<DateTime, double>>();
 
 
             foreach (var statPoint in points)
@@ -193,45 +192,45 @@ public partial class LiveView
                 switch (statPoint.Type)
                 {
                     case 1:
-                        list1.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
+                        appSwitch.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
                         break;
                     case 2:
-                        list2.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
+                        keyboardRest.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
                         break;
                     case 3:
-                        list3.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
+                        mouseRest.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
                         break;
                     case 4:
-                        list4.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
+                        keyboardMouse.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
                         break;
                     case 5:
-                        list5.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
+                        corrKbdMouse.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
                         break;
                     case 7:
-                        list7.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
+                        corrKbd.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
                         break;
                     case 6:
-                        list6.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
+                        corrMouse.Add(new KeyValuePair<DateTime, double>(statPoint.Time, statPoint.Value));
                         break;
                 }
             }
-            MergeData(BackDataSeriesAppSwitch, list1, 1);
-            MergeData(BackDataSeriesKeyboardRestRatio, list2, 2);
-            MergeData(BackDataSeriesMouse, list3, 3);
-            MergeData(BackDataSeriesKbdMouseRatio, list4, 4);
-            MergeData(BackDataSeriesCorrAKm, list5, 5);
-            MergeData(BackDataSeriesCorrAK, list7, 7);
-            MergeData(BackDataSeriesCorrAM, list6, 6);
+            MergeData(BackDataSeriesAppSwitch, appSwitch, 1);
+            MergeData(BackDataSeriesKeyboardRestRatio, keyboardRest, 2);
+            MergeData(BackDataSeriesMouse, mouseRest, 3);
+            MergeData(BackDataSeriesKbdMouseRatio, keyboardMouse, 4);
+            MergeData(BackDataSeriesCorrAKm, corrKbdMouse, 5);
+            MergeData(BackDataSeriesCorrAK, corrKbd, 7);
+            MergeData(BackDataSeriesCorrAM, corrMouse, 6);
             DrawLiveMarker(time, -WindowMinute, WindowMinute);
         }
     }
 
     private static void ResetOldMarker()
     {
-        foreach (var children in _oldhighlight)
+        foreach (var marker in _oldhighlight)
         {
-            children.Item1.Children.Remove(children.Item2);
-            children.Item1.Children.Remove(children.Item3);
+            marker.Item1.Children.Remove(marker.Item2);
+            marker.Item1.Children.Remove(marker.Item3);
         }
         _oldhighlight.Clear();
     }
@@ -262,7 +261,7 @@ public partial class LiveView
             // starts, so new points keep going into an empty cache while the copy is written.
             if (CachedPoint.Count > WindowMinute) 
             {
-                List<Tuple<DateTime, int, double>> doublelist= CachedPoint.DeepClone();;
+                List<Tuple<DateTime, int, double>> batch = CachedPoint.DeepClone();
                 CachedPoint.Clear();
                 // The database write runs on its own thread so the caller is not held up by the
                 // SQL Server Compact insert.
@@ -270,9 +269,9 @@ public partial class LiveView
                 {
                         using (var db = new DbLogging(UserStuff.EntityConnectionStringBuilder()))
                         {
-                            db.AddRangeOfPoint(doublelist);
+                            db.AddRangeOfPoint(batch);
                         }
-                        doublelist.Clear();
+                        batch.Clear();
                
                 });
 
@@ -325,7 +324,7 @@ public partial class LiveView
     /// entries are removed, and the ones that match exactly and the new ones are put back in time
     /// order.
     /// </summary>
-    public static void MergeData(AddRangeObservableCollection<KeyValuePair<DateTime, double>> old, IEnumerable<KeyValuePair<DateTime, double>> newdata, int statAppSwitch)
+    public static void MergeData(AddRangeObservableCollection<KeyValuePair<DateTime, double>> old, IEnumerable<KeyValuePair<DateTime, double>> newdata, int statType)
     {
 
         // ToDictionary throws on a duplicate timestamp, so each series must hold at most one value
@@ -342,9 +341,9 @@ public partial class LiveView
         old.AddRange(toAdd.Concat(intersect).OrderBy(d => d.Key));
     }
 
-    private static Dictionary<DateTime, double> MakeDictionary(IEnumerable<KeyValuePair<DateTime, double>> old)
+    private static Dictionary<DateTime, double> MakeDictionary(IEnumerable<KeyValuePair<DateTime, double>> points)
     {
-        return old.ToDictionary(d=>d.Key,d=>d.Value);
+        return points.ToDictionary(d=>d.Key,d=>d.Value);
     }
 
     public static bool AddKeyboardRestRatio(DateTime time, double point)
@@ -359,22 +358,19 @@ public partial class LiveView
     {
         return AddPoint(time, point, RawMouse, DataSeriesMouse, 3);
     }
-    public static bool AddKeyboarddMouseRatio(DateTime time, double point)
+    public static bool AddKeyboardMouseRatio(DateTime time, double point)
     {
         return AddPoint(time, point, RawKeyboardMouseRatio, DataSeriesKbdMouseRatio, 4);
     }
     public static double AddCorrelation(DateTime time, AddRangeObservableCollection<KeyValuePair<DateTime, double>> ReferenceSeries,
         AddRangeObservableCollection<KeyValuePair<DateTime, double>> TestedSeries, AddRangeObservableCollection<KeyValuePair<DateTime, double>> BindingSeries)
     {
-        var val = 0d;
-        
-                    // This throws if the reference and tested series differ in length, for example
-                    // when only one of them has been trimmed at MaxPoints.
-                    val = ComputeCoeff(
-                        ReferenceSeries.Select(x => x.Value).ToArray(),
-                        TestedSeries.Select(x => x.Value).ToArray());
-                  BindingSeries.Add(new KeyValuePair<DateTime, double>(time, val));
-        
+        // This throws if the reference and tested series differ in length, for example
+        // when only one of them has been trimmed at MaxPoints.
+        var val = ComputeCoeff(
+            ReferenceSeries.Select(x => x.Value).ToArray(),
+            TestedSeries.Select(x => x.Value).ToArray());
+        BindingSeries.Add(new KeyValuePair<DateTime, double>(time, val));
 
         if (BindingSeries.Count > MaxPoints)
         {
@@ -401,7 +397,7 @@ public partial class LiveView
         var avg1 = values1.Average();
         var avg2 = values2.Average();
 
-        var sum1 = values1.Zip(values2, (x1, x2) => (x1 - avg1) * (x2 - avg2)).Sum();;
+        var sum1 = values1.Zip(values2, (x1, x2) => (x1 - avg1) * (x2 - avg2)).Sum();
 
         var sumSqr1 = values1.Sum(x => Math.Pow((x - avg1), 2.0));
         var sumSqr2 = values2.Sum(y => Math.Pow((y - avg2), 2.0));
@@ -412,7 +408,7 @@ public partial class LiveView
     }
     public static IEnumerable<TimeEvent> FindApps( DateTime time, int startminute, int endminute)
     {
-        return TimeLineView.CurrenTimeEvents.Where(x => x.StartDate > time.AddMinutes(startminute) && x.StartDate < time.AddMinutes(endminute));
+        return TimeLineView.CurrentTimeEvents.Where(x => x.StartDate > time.AddMinutes(startminute) && x.StartDate < time.AddMinutes(endminute));
     }
     public class MarkerArgs : EventArgs
     {
@@ -458,10 +454,10 @@ public partial class LiveView
         {
             RealTimeDisplay = true;
             
-            foreach (var children in _oldhighlight)
+            foreach (var marker in _oldhighlight)
             {
-                children.Item1.Children.Remove(children.Item2);
-                children.Item1.Children.Remove(children.Item3);
+                marker.Item1.Children.Remove(marker.Item2);
+                marker.Item1.Children.Remove(marker.Item3);
             }
             
             TimeSerAppSwitch.DataContext = DataSeriesAppSwitch;
@@ -488,12 +484,12 @@ public partial class LiveView
         Visibility = Visibility.Hidden;
     }
 
-    public static void AddDataPoints(DateTime dateTime, double switchWinRatio, double kr, double mr, double kbr)
+    public static void AddDataPoints(DateTime dateTime, double switchWinRatio, double keyRatio, double mouseRatio, double keyboardMouseRatio)
     {
         var hasAdd= AddAppSwitch(dateTime, switchWinRatio);
-        AddKeyboarddMouseRatio(dateTime, kbr);
-        var hasAddAndK = AddKeyboardRestRatio(dateTime, kr);
-        AddMouseRestRatio(dateTime, mr);
+        AddKeyboardMouseRatio(dateTime, keyboardMouseRatio);
+        var hasAddAndK = AddKeyboardRestRatio(dateTime, keyRatio);
+        AddMouseRestRatio(dateTime, mouseRatio);
         // Correlations are computed only when the app-switch and keyboard/rest series both
         // produced a new point on this call. They share the same 11-sample cadence, so the series
         // compared are normally aligned in length.
@@ -503,12 +499,12 @@ public partial class LiveView
             {
                 // The type codes 5, 7 and 6 must match the cases in GotoDate, so stored
                 // correlations load back into the matching Back series.
-                var valdAcorrKbMs = AddCorrelation(dateTime, DataSeriesAppSwitch, DataSeriesKbdMouseRatio, DataSeriesCorrAKm);
-                AddPointToDb(dateTime,5,valdAcorrKbMs);
-                var valdAcorrK = AddCorrelation(dateTime, DataSeriesAppSwitch, DataSeriesKeyboardRestRatio, DataSeriesCorrAK);
-                AddPointToDb(dateTime,7,valdAcorrK);
-                var valAcorrM = AddCorrelation(dateTime, DataSeriesAppSwitch, DataSeriesMouse, DataSeriesCorrAM);
-                AddPointToDb(dateTime,6,valAcorrM);
+                var corrKbdMouse = AddCorrelation(dateTime, DataSeriesAppSwitch, DataSeriesKbdMouseRatio, DataSeriesCorrAKm);
+                AddPointToDb(dateTime,5,corrKbdMouse);
+                var corrKbd = AddCorrelation(dateTime, DataSeriesAppSwitch, DataSeriesKeyboardRestRatio, DataSeriesCorrAK);
+                AddPointToDb(dateTime,7,corrKbd);
+                var corrMouse = AddCorrelation(dateTime, DataSeriesAppSwitch, DataSeriesMouse, DataSeriesCorrAM);
+                AddPointToDb(dateTime,6,corrMouse);
                 var first= DataSeriesAppSwitch.First();
                 // The marker window reaches back from now to the oldest live app-switch point. For
                 // example, if the first point is 12.4 minutes old, the start offset is -(12)+1 =

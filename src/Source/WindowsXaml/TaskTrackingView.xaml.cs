@@ -15,11 +15,11 @@ namespace MiniPomo.Source.WindowsXaml
         private readonly BackgroundWorker _background;
         private readonly SimpleBindToDates _toDates;
 
-        public TaskTrackingView(DbLogging Db)
+        public TaskTrackingView(DbLogging db)
         {
             InitializeComponent();
 
-            _db = Db;
+            _db = db;
             _background = new BackgroundWorker();
             _background.WorkerSupportsCancellation = true;
 
@@ -52,7 +52,7 @@ namespace MiniPomo.Source.WindowsXaml
 
                                                       // Runs on the UI thread, so the parsed document can
                                                       // be given to the read-only box.
-                                                      textBox1.Document = (FlowDocument) XamlReader.Parse((string) arg.Result);
+                                                      ReportBox.Document = (FlowDocument) XamlReader.Parse((string) arg.Result);
                                                   };
             _toDates = new SimpleBindToDates();
             DataContext = _toDates;
@@ -75,10 +75,10 @@ namespace MiniPomo.Source.WindowsXaml
                 var block = new Paragraph();
                 foreach (var taskLogEvent in currentDay)
                 {
-                    var insline = PrintTheTask(taskLogEvent);
-                    if (insline != null)
+                    var line = PrintTheTask(taskLogEvent);
+                    if (line != null)
                     {
-                        block.Inlines.Add(insline);
+                        block.Inlines.Add(line);
                         block.Inlines.Add(new LineBreak());
                     }
                 }
@@ -109,20 +109,20 @@ namespace MiniPomo.Source.WindowsXaml
         /// </summary>
         private Run PrintTheTask(TaskLogEvent taskLogEvent)
         {
-            var ins = new Run();
+            var line = new Run();
             switch (taskLogEvent.EventType)
             {
                 case LogsEntry.EvtAccept:
                     return null;
                 case LogsEntry.EvtCancel:
-                    ins.Text = FormatTimeStamp(taskLogEvent) + " Anti-Spewing alarm with " + taskLogEvent.ExeName;
+                    line.Text = FormatTimeStamp(taskLogEvent) + " Anti-Spewing alarm with " + taskLogEvent.ExeName;
                     break;
                 case LogsEntry.EvtAdd:
                     string overrun = "";
                     // Adds the overrun warning only when the task ran past its planned length.
                     if (taskLogEvent.OverRun)
                         overrun = " [ATTENTION TASK TIMEOUT] ";
-                    ins.Text = FormatTimeStamp(taskLogEvent) +
+                    line.Text = FormatTimeStamp(taskLogEvent) +
                                overrun +
                                " Pomodoro " +
                                taskLogEvent.TaskName + " [" +
@@ -134,7 +134,7 @@ namespace MiniPomo.Source.WindowsXaml
                 default:
                     return null;
             }
-            return ins;
+            return line;
         }
 
         private string FormatTimeStamp(TaskLogEvent taskLogEvent)
@@ -165,7 +165,7 @@ namespace MiniPomo.Source.WindowsXaml
             Close();
         }
 
-        private void Button2Click(object sender, RoutedEventArgs e)
+        private void ButtonShowClick(object sender, RoutedEventArgs e)
         {
             // RunWorkerAsync throws while a run is still going, so extra clicks are ignored until
             // the current report finishes.

@@ -82,21 +82,21 @@ namespace MiniPomo.Source.WindowsXaml
         /// <param name="args"></param>
         protected virtual void OnAskEventDateChanged(object args)
         {
-            AskEventDateArgs temp = args as AskEventDateArgs;
+            AskEventDateArgs dateArgs = args as AskEventDateArgs;
             // The request is dropped silently when nobody listens or the argument is not an
             // AskEventDateArgs.
-            if (AskEventDateChanged != null && temp != null)
+            if (AskEventDateChanged != null && dateArgs != null)
             {
-                AskEventDateChanged(this, temp);
+                AskEventDateChanged(this, dateArgs);
             }
         }
 
         protected virtual void OnCurrentDateChanged(object args)
         {
-            CurrentDateArgs temp = args as CurrentDateArgs;
-            if (CurrentDateChanged != null && temp != null)
+            CurrentDateArgs dateArgs = args as CurrentDateArgs;
+            if (CurrentDateChanged != null && dateArgs != null)
             {
-                CurrentDateChanged(this, temp);
+                CurrentDateChanged(this, dateArgs);
             }
         }
         /// <summary>
@@ -134,7 +134,6 @@ namespace MiniPomo.Source.WindowsXaml
         private void LoadDataByDate(DateTime date, bool hi = true, bool low = true)
         {
             OnAskEventDateChanged(new AskEventDateArgs(date, hi, low));
-            return;
         }
         /// <summary>
         /// set a new scroll position in the control
@@ -167,9 +166,9 @@ namespace MiniPomo.Source.WindowsXaml
 
             // The ten colour names repeat in turn, so the eleventh event takes the first colour.
             // The counter is not reset by PrepareToLoadEvents.
-            timelineEvent.EventColor = m_colornames[m_color++ % 10];
-            // The event gets an icon only when the cache reports 1; otherwise it has none.
-            if (getIcon.ReturnMsg == 1) timelineEvent.EventIcon = getIcon.Icon;
+            timelineEvent.EventColor = m_colornames[m_color++ % m_colornames.Count];
+            // The event gets an icon only when the cache reports GotIcon; otherwise it has none.
+            if (getIcon.ReturnMsg == IconCache.GotIcon) timelineEvent.EventIcon = getIcon.Icon;
             _events.Add(timelineEvent);
         }
 

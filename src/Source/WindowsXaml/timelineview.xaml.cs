@@ -188,16 +188,14 @@ if (DateStart.SelectedDate != null) MyTimeLine.SetCurrentDate(DateStart.Selected
             return e.ExecName + e.StartDate.ToString();
         }
 
-        public static List<TimeEvent> CurrenTimeEvents
+        public static List<TimeEvent> CurrentTimeEvents
         {
             get
             {
-                List<TimeEvent> mCurrEvents;
                 lock(locker)
                 {
-                    mCurrEvents = _listevent;
+                    return _listevent;
                 }
-                return mCurrEvents;
 
             }
             set
@@ -233,13 +231,13 @@ if (DateStart.SelectedDate != null) MyTimeLine.SetCurrentDate(DateStart.Selected
                     return;
                 }
                 _lastLoading = args.Date;
-                using (DbLogging readdatabase = new DbLogging(UserStuff.EntityConnectionStringBuilder()))
+                using (DbLogging db = new DbLogging(UserStuff.EntityConnectionStringBuilder()))
                 {
                     // The range extends TimeLineWindow + 1 days on each side. With TimeLineWindow
                     // 3 and date the 10th, entries from the 6th to the 14th are read.
                     _maxDate = args.Date.AddDays(ProgParameters.TimeLineWindow + 1);
                     _minDate = args.Date.AddDays(-(ProgParameters.TimeLineWindow + 1));
-                    _timeEntries = readdatabase.GetTimeEntries(_minDate, _maxDate);
+                    _timeEntries = db.GetTimeEntries(_minDate, _maxDate);
 
                     _timeEntriesInit = true;
                 }
@@ -249,33 +247,33 @@ if (DateStart.SelectedDate != null) MyTimeLine.SetCurrentDate(DateStart.Selected
 
         private void PopulateTimeEvents(object sender, List<TimeEvent> timeEvents)
         {
-            TimeEvent e1 = null;
+            TimeEvent current = null;
 
             foreach (TimeEvent t in _timeEntries)
             {
-                if(e1 == null)
+                if(current == null)
                 {
-                    e1 = t;
+                    current = t;
                     continue;
                 }
                 // Consecutive entries merge into the running event unless the application changes
                 // and the new entry lasts longer than MinFocus. Short switches are therefore
                 // absorbed. With MinFocus 10: A 60 s, B 5 s, A 30 s becomes one A event of 95 s.
-                if (e1.ExecName != t.ExecName && t.LenSeconds > ConfigAndPreference.ProgParameters.MinFocus)
+                if (current.ExecName != t.ExecName && t.LenSeconds > ConfigAndPreference.ProgParameters.MinFocus)
                 {
-                    timeEvents.Add(e1);
-                    e1 = t;
+                    timeEvents.Add(current);
+                    current = t;
                 }
                 else
                 {
                     // This adds to LenSeconds on the entry object from _timeEntries itself, so
                     // those entries no longer hold their raw lengths after a merge.
-                    e1.LenSeconds += t.LenSeconds;
+                    current.LenSeconds += t.LenSeconds;
                 }
             }
             // This adds the last run, which the loop leaves pending. With no entries the timeline
             // is cleared and shows nothing.
-            if(e1 != null) timeEvents.Add(e1);
+            if(current != null) timeEvents.Add(current);
             
             ((TimeLineControl)sender).PrepareToLoadEvents();
             foreach (TimeEvent t in timeEvents)
@@ -285,7 +283,7 @@ if (DateStart.SelectedDate != null) MyTimeLine.SetCurrentDate(DateStart.Selected
             ((TimeLineControl)sender).ShowEvents(_minDate, _maxDate,_lastLoading);
             // This publishes the merged events to static readers. The lock guards only the swap of
             // the list reference.
-            CurrenTimeEvents = timeEvents;
+            CurrentTimeEvents = timeEvents;
         }
 
         private void Button1_OnClick(object sender, RoutedEventArgs e)
