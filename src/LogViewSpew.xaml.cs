@@ -173,7 +173,7 @@ namespace MiniPomo
 
         private static List<InfoPlacement> CompareTopData(LogDataTime newlogDataTime, LogDataTime oldlogDataTime)
         {
-            var possition = new List<InfoPlacement>();
+            var placements = new List<InfoPlacement>();
             // Produces at most Maxtake entries and stops early when the newer slice has fewer. An
             // empty slice gives an empty list.
             for (int i = 0; i < Maxtake; i++)
@@ -212,10 +212,10 @@ namespace MiniPomo
                     info.ProgressPrct = ((1 + info.PercentUsage) / (1 + pctUsage)) - 1; 
                 }
 
-                possition.Add(info);
+                placements.Add(info);
             }
 
-            return possition;
+            return placements;
         }
 
         #region RootVisual Methods

@@ -150,8 +150,8 @@ namespace MiniPomo
             SetupAntiSpew();
             _mWidget = new Widget { DataContext = InfoContextData };
             _mWidget.Show();
-            var lvp =new LogViewSpew();
-            lvp.Show();
+            var logView =new LogViewSpew();
+            logView.Show();
             _tasktrackingview = new TaskTrackingView(_db);
             _tasktrackingview.Show();
             _userAwayAndSoundWatcher = new UserAwayAndSoundWatcher();
@@ -358,8 +358,8 @@ namespace MiniPomo
 
             _nativeHandlerForWindows.WinInfoChanged += (obj, ev) =>
             {
-                var naha = obj as NativeHandlerForWindows;
-                if (naha == null)
+                var handler = obj as NativeHandlerForWindows;
+                if (handler == null)
                     return;
 
 
@@ -367,12 +367,12 @@ namespace MiniPomo
                 // The tree is built once and shared by the view refresh, the spew monitor and the
                 // database log. The view update is posted at Background priority and is not
                 // awaited.
-                ObservableCollection<TreeWinInfo> winlist = naha.CreateTreeView();
+                ObservableCollection<TreeWinInfo> winlist = handler.CreateTreeView();
                 // _hiscore is created later in the constructor than this poller is started, so
                 // early window events can arrive while it is still null. The same applies to the
                 // other _hiscore null checks.
                 if(_hiscore!=null)
-                    _hiscore.CurrentFocus(naha.CurrentFocusedExecutable);
+                    _hiscore.CurrentFocus(handler.CurrentFocusedExecutable);
                 this.Dispatcher.BeginInvoke(DispatcherPriority.Background, (Action)(() =>
                 {
                     _treeviewspewing.UpdateItemSource(winlist);
@@ -606,9 +606,9 @@ namespace MiniPomo
         /// </summary>
         private void DispatchAndWait(Action fun)
         {
-            var fo = this.Dispatcher.BeginInvoke(
+            var operation = this.Dispatcher.BeginInvoke(
                 DispatcherPriority.Normal, fun);
-            fo.Wait();
+            operation.Wait();
         }
 
         private void StartWorkAnim()
@@ -692,7 +692,7 @@ namespace MiniPomo
         /// </summary>
         public bool AskNextTask(ref PomoTask task)
         {
-            var fo = this.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
+            var operation = this.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
             {
                 // Work ratio and scoring are paused while the user chooses, so time spent on the
                 // dialog does not count as work.
@@ -703,7 +703,7 @@ namespace MiniPomo
                     _mDialog.Focus();
                 }
             }));
-            fo.Wait();
+            operation.Wait();
             return _mDialog.GetNextTask;
         }
         #endregion
@@ -748,14 +748,14 @@ namespace MiniPomo
 
         private void CustomForInterupt(object sender)
         {
-            var btnlook = (Style)FindResource("ButtonPauseZune");
-            ((Button)sender).Style = btnlook;
+            var style = (Style)FindResource("ButtonPauseZune");
+            ((Button)sender).Style = style;
         }
 
         private void CustomForContinue(object sender)
         {
-            var btnlook = (Style)FindResource("ButtonPlayZune");
-            ((Button)sender).Style = btnlook;
+            var style = (Style)FindResource("ButtonPlayZune");
+            ((Button)sender).Style = style;
         }
 
         private void AppInteruptTracking()

@@ -37,10 +37,10 @@ internal static class SerializeState
             {
                 var deserializer = new SharpSerializer(binarySerialization: true);
                 // We ask for saved data
-                var getsavedData = deserializer.Deserialize(UserStuff.PathToUserSerializeFile()) as SavedState;
+                var savedState = deserializer.Deserialize(UserStuff.PathToUserSerializeFile()) as SavedState;
 
                 // A state saved as a fresh start means nothing should be restored.
-                if (getsavedData.FreshStart)
+                if (savedState.FreshStart)
                 {
                     Evilog.L("Fresh Start! no reloading of state");
                     return null;
@@ -48,9 +48,9 @@ internal static class SerializeState
 
                 // Only states saved within the last 5 minutes are restored, e.g. saved at 10:00
                 // means usable until 10:05.
-                if (DateTime.Now < getsavedData.TimeOfSerialize.AddMinutes(5))
+                if (DateTime.Now < savedState.TimeOfSerialize.AddMinutes(5))
                 {
-                    return getsavedData;
+                    return savedState;
                 }
 
                 Evilog.L("This is an old serialized state ! no need for this!");

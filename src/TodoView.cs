@@ -817,11 +817,11 @@ namespace MiniPomo
                 // when there is no priority. If the model does not know the uid yet, the view is
                 // saved first and the caret moved back to the task.
                 info.Selected = !info.Selected;
-                var m = ValidateTaskPriority.Match(run.Text);
+                var priorityMatch = ValidateTaskPriority.Match(run.Text);
                 SolidColorBrush brush;
-                if (m.Success)
+                if (priorityMatch.Success)
                 {
-                    brush = ColorPriority.PriorityToColor(m.Groups[1].ToString());
+                    brush = ColorPriority.PriorityToColor(priorityMatch.Groups[1].ToString());
                 }
                 else
                 {

@@ -208,7 +208,7 @@ namespace MiniPomo.Source.Commercial.Pdf
       pchtitle.SpacingAfter = 12;
       _pdfdocument.Add(pchtitle);
       var p = new Paragraph();
-      var l = new List(false, 8);
+      var list = new List(false, 8);
       int i = 1;
       foreach (var s in descriptions)
         {
@@ -219,20 +219,20 @@ namespace MiniPomo.Source.Commercial.Pdf
             i = 1;
             templatefirst = 32;
             }
-          p.Add(l);
+          p.Add(list);
           _pdfdocument.Add(p);
           _pdfdocument.Add(Chunk.Nextpage);
           GrayMargin();
           p = new Paragraph();
-          l = new List(false, 8);
+          list = new List(false, 8);
           }
         ListItem li = new ListItem(new Chunk(s, MyDefaultFontBlueish).SetLocalGoto(s));
         li.SpacingAfter = 3;
 
-        l.Add(li);
+        list.Add(li);
         i++;
         }
-      p.Add(l);
+      p.Add(list);
       _pdfdocument.Add(p);
       }
 
@@ -292,12 +292,12 @@ namespace MiniPomo.Source.Commercial.Pdf
     private Paragraph FrontTopHeader()
       {
       var p = new Phrase();
-      var c1 = new Chunk("Seriousd", MyDefaultFont);
-      var c2 = new Chunk(" activity report:", MyDefaultFont);
-      var c3 = new Chunk($" from {_startall.ToLongDateString()} to {_endall.ToLongDateString()}.", MyDefaultFontLite);
-      p.Add(c1);
-      p.Add(c2);
-      p.Add(c3);
+      var brand = new Chunk("Seriousd", MyDefaultFont);
+      var reportLabel = new Chunk(" activity report:", MyDefaultFont);
+      var dates = new Chunk($" from {_startall.ToLongDateString()} to {_endall.ToLongDateString()}.", MyDefaultFontLite);
+      p.Add(brand);
+      p.Add(reportLabel);
+      p.Add(dates);
       return new Paragraph(p);
       }
 
