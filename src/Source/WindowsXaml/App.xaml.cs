@@ -35,9 +35,9 @@ namespace MiniPomo.Source.WindowsXaml
 
             if (Environment.GetEnvironmentVariable("SERIOUSDBGOUT") != null)
                 Evilog.DebugToStdout();
-            string pu;
-            if (null != (pu = Environment.GetEnvironmentVariable("SERIOUSDBGFILE")))
-                Evilog.DebugToFile(pu);
+            string debugFile;
+            if (null != (debugFile = Environment.GetEnvironmentVariable("SERIOUSDBGFILE")))
+                Evilog.DebugToFile(debugFile);
             
             UserStuff.InitUserDir();
             // If the settings fail to load, StartupUri is never set and no main window opens.
